@@ -1,0 +1,105 @@
+using System.Data;
+using Microsoft.SharePoint;
+using SPWP = Microsoft.SharePoint.WebPartPages;
+using RenleDor.XsltHelper.Helpers;
+using Microsoft.SharePoint.Portal.WebControls;
+using SCWP = Microsoft.SharePoint.Publishing.WebControls;
+using Microsoft.SharePoint.WebControls;
+
+namespace RenleDor.XsltHelper.Helpers
+{
+    public class WebPartHelper
+    {
+        private DataTable WebPartTable;
+        private string PageUrl = null;
+
+        public WebPartHelper(string pageurl)
+        {
+            PageUrl = pageurl;
+        }
+
+        /// <summary>
+        /// Get all webparts for target page and return as a table
+        /// </summary>
+        /// <returns></returns>
+        public DataTable GetWebPartData()
+        {
+            WebPartTable = new DataTable();
+
+            BuildTableColumns();
+            using (SPWP.SPLimitedWebPartManager webPartManager = SPContext.Current.Web.GetLimitedWebPartManager(PageUrl, System.Web.UI.WebControls.WebParts.PersonalizationScope.Shared))
+            {
+                foreach (var wp in webPartManager.WebParts)
+                {
+                    switch (wp.GetType().ToString())
+                    {
+                        case Constants.BusinessDataListWebPart:
+                        case Constants.BusinessDataDetailsWebPart:
+                        case Constants.BusinessDataAssociationWebPart:
+                            var dwpsp2013 = wp as BusinessDataWebPart;
+                            ShowBindings(dwpsp2013);
+                            break;
+                        case Constants.ContentByQueryWebPart:
+                            var dwpsp2013d = wp as SCWP.ContentByQueryWebPart;
+                            ShowBindings(dwpsp2013d);
+                            break;
+
+
+                    }
+
+                }
+
+                webPartManager.Dispose();
+            }
+
+            return WebPartTable;
+        }
+
+        private void ShowBindings(BusinessDataWebPart wp)
+        {
+            AddDataRow(
+                wp.ID,
+                wp.Title,
+                wp.Xsl,
+                wp.XslLink,
+                wp.ParameterBindings
+            );
+        }
+
+        private void ShowBindings(SCWP.ContentByQueryWebPart wp)
+        {
+            AddDataRow(
+                wp.ID,
+                wp.Title,
+                wp.Xsl,
+                wp.XslLink,
+                wp.ParameterBindings
+            );
+        }
+
+        private void AddDataRow(string id, string title, string xsl, string xsllink, string bindings)
+        {
+            DataRow dr = WebPartTable.NewRow();
+            dr[Constants.WpId] = id;
+            dr[Constants.Title] = title;
+            dr[Constants.XSL] = xsl;
+            dr[Constants.XSLLink] = xsllink;
+            dr[Constants.Params] = bindings;
+
+            WebPartTable.Rows.Add(dr);
+        }
+
+
+        private void BuildTableColumns()
+        {
+            WebPartTable.Columns.Add(Constants.WpId);
+            WebPartTable.Columns.Add(Constants.Title);
+            WebPartTable.Columns.Add(Constants.XSL);
+            WebPartTable.Columns.Add(Constants.XSLLink);
+            WebPartTable.Columns.Add(Constants.Params);
+        }
+
+
+    }
+
+}

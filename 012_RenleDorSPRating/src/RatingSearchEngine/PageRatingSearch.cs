@@ -1,0 +1,5 @@
+using Microsoft.SharePoint;
+using Microsoft.SharePoint.Administration;
+namespace RenleDor.Helpers
+{
+}
