@@ -150,6 +150,56 @@ namespace DropBox
       }
     }
 
+    private void InitializeObjects()
+    {
+      Ctx = new ClientContext(CurrentWebUrl);
+      DocumentLibrary = Ctx.Web.Lists.GetByTitle(TargetListName);
+      DocumentItems = DocumentLibrary.GetItems(new CamlQuery { ViewXml = "<View/>", FolderServerRelativeUrl = UserFolderPath });
+      Documents = new ObservableCollection<Document>();
+      DocumentListControl.ItemsSource = Documents;
+      Ctx.Load(Ctx.Web, w => w.ServerRelativeUrl);
+      Ctx.Load(DocumentItems, items => items.Include(i => i.Id, i => i["FileLeafRef"], i => i["Created"], i => i["File_x0020_Size"], i => i["ConfidentialityLevel"]));
+      Ctx.ExecuteQueryAsync(delegate(object o, ClientRequestSucceededEventArgs s)
+      {
+        this.Dispatcher.BeginInvoke(() =>
+        {
+          string serverrelativeurl = (Ctx.Web.ServerRelativeUrl != "/" ? Ctx.Web.ServerRelativeUrl : "");
+          foreach (ListItem item in DocumentItems)
+          {
+            string id = item.Id.ToString();
+            string level = (string)item["ConfidentialityLevel"];
+            if (!IsOwner && string.CompareOrdinal(level, ConfLevel) > 0)
+            { continue; }
+            bool liked = LikedDropBoxUrls.Contains(CurrentWebUrl + "/dropbox.aspx?accountname=" + HtmlPage.Document.QueryString["accountname"] + "&doc=" + id);
+            Documents.Add(new Document
+            {
+              DocumentLink = serverrelativeurl + "/_layouts/RenleDor.DropBox/dropboxdownload.aspx?id=" + id,
+              DocumentId = id,
+              DocumentCreated = ((DateTime)item["Created"]).ToLocalTime().ToString(),
+              DocumentName = (string)item["FileLeafRef"],
+              DocumentType = this.GetFileTypeIcon(Path.GetExtension((string)item["FileLeafRef"]).Replace(".", "")),
+              DocumentSize = Convert.ToInt64(item["File_x0020_Size"]),
+              ConfidentialityLevel = level,
+              LikeImage = new BitmapImage(new Uri(liked ? LikedItImgSource : LikItImgSource, UriKind.Relative)),
+              LikeStatus = liked ? LikedItStatus : LikeItStatus,
+              LikeCursor = liked ? null : Cursors.Hand
+            });
+            this.SwitchConfidentiality(level, 1);
+          }
+          if (Documents.Count > 0)
+          {
+            this.NothingLabel.Visibility = System.Windows.Visibility.Collapsed;
+          }
+        });
+      }, delegate(object o, ClientRequestFailedEventArgs f)
+      {
+        this.Dispatcher.BeginInvoke(() =>
+        {
+          MessageBox.Show(f.Message);
+        });
+      });
+    }
+
     private void UpdateConfidentialityLevel(int itemid, string level, string oldlevel)
     {
       ListItem item = Ctx.Web.Lists.GetByTitle(TargetListName).GetItemById(itemid);
@@ -417,7 +467,7 @@ namespace DropBox
               Microsoft.SharePoint.Client.File UploadedFile = targetLibraryFiles.Add(fileCreation);
               UploadedFile.Tag = string.Format("{0}|{1}", droppedFileInfo.Extension, fs.Length);
               //Load newly created items
-              Ctx.Load(UploadedFile, u => u.ListItemAllFields.Id, u => u.ServerRelativeUrl);
+              Ctx.Load(UploadedFile, u => u.ListItemAllFields.Id, u => u.ServerRelativeUrl, u => u.Name);
               Ctx.ExecuteQueryAsync(delegate(object o, ClientRequestSucceededEventArgs s)
               {
                 this.Dispatcher.BeginInvoke(() =>

@@ -20,6 +20,7 @@ namespace SharePointToolBasket.PictureViewer
         /// Name of the picture library from which pictures are being rendered
         /// </summary>
         [Browsable(false)]
+        [Personalizable]
         public string PictureListName
         {
             get { return _PictureListName; }

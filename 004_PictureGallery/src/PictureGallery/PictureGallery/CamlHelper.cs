@@ -33,6 +33,7 @@ namespace PictureGallery
                             "<FieldRef Name=\"Author\" />"+
                             "<FieldRef Name=\"Id\" />"+
                             "<FieldRef Name=\"Created\" />"+             
+                            "<FieldRef Name=\"FileLeafRef\" />"+
                           "</ViewFields>" +
 
                           "<RowLimit>5</RowLimit>" +
@@ -71,6 +72,7 @@ namespace PictureGallery
                    "<FieldRef Name=\"Author\" />" +
                    "<FieldRef Name=\"Id\" />" +
                    "<FieldRef Name=\"Created\" />" +
+                   "<FieldRef Name=\"FileLeafRef\" />" +
                  "</ViewFields>" +
 
                  "<RowLimit>5</RowLimit>" +
@@ -105,6 +107,7 @@ namespace PictureGallery
                    "<FieldRef Name=\"Author\" />" +
                    "<FieldRef Name=\"Id\" />" +
                    "<FieldRef Name=\"Created\" />" +
+                   "<FieldRef Name=\"FileLeafRef\" />" +
                  "</ViewFields>" +
 
                  "<RowLimit>5</RowLimit>" +

@@ -275,6 +275,357 @@ namespace DropBox.SPSocialDS {
             }
         }
     }
+    
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SocialRatingDetail))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SocialCommentDetail))]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService")]
+    public abstract partial class SocialDataDetail : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private string urlField;
+        
+        private string ownerField;
+        
+        private System.DateTime lastModifiedTimeField;
+        
+        private string titleField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string Url {
+            get {
+                return this.urlField;
+            }
+            set {
+                this.urlField = value;
+                this.RaisePropertyChanged("Url");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string Owner {
+            get {
+                return this.ownerField;
+            }
+            set {
+                this.ownerField = value;
+                this.RaisePropertyChanged("Owner");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public System.DateTime LastModifiedTime {
+            get {
+                return this.lastModifiedTimeField;
+            }
+            set {
+                this.lastModifiedTimeField = value;
+                this.RaisePropertyChanged("LastModifiedTime");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string Title {
+            get {
+                return this.titleField;
+            }
+            set {
+                this.titleField = value;
+                this.RaisePropertyChanged("Title");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService")]
+    public partial class SocialCommentDetail : SocialDataDetail {
+        
+        private string commentField;
+        
+        private bool isHighPriorityField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string Comment {
+            get {
+                return this.commentField;
+            }
+            set {
+                this.commentField = value;
+                this.RaisePropertyChanged("Comment");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public bool IsHighPriority {
+            get {
+                return this.isHighPriorityField;
+            }
+            set {
+                this.isHighPriorityField = value;
+                this.RaisePropertyChanged("IsHighPriority");
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService")]
+    public partial class SocialRatingDetail : SocialDataDetail {
+        
+        private int ratingField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public int Rating {
+            get {
+                return this.ratingField;
+            }
+            set {
+                this.ratingField = value;
+                this.RaisePropertyChanged("Rating");
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService")]
+    public abstract partial class DeletedSocialDataDetail : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private string urlField;
+        
+        private string ownerField;
+        
+        private System.DateTime lastModifiedTimeField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string Url {
+            get {
+                return this.urlField;
+            }
+            set {
+                this.urlField = value;
+                this.RaisePropertyChanged("Url");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string Owner {
+            get {
+                return this.ownerField;
+            }
+            set {
+                this.ownerField = value;
+                this.RaisePropertyChanged("Owner");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public System.DateTime LastModifiedTime {
+            get {
+                return this.lastModifiedTimeField;
+            }
+            set {
+                this.lastModifiedTimeField = value;
+                this.RaisePropertyChanged("LastModifiedTime");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService")]
+    public partial class SocialTermDetail : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private TermDetail termField;
+        
+        private long countField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public TermDetail Term {
+            get {
+                return this.termField;
+            }
+            set {
+                this.termField = value;
+                this.RaisePropertyChanged("Term");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public long Count {
+            get {
+                return this.countField;
+            }
+            set {
+                this.countField = value;
+                this.RaisePropertyChanged("Count");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService")]
+    public partial class TermDetail : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private System.Guid idField;
+        
+        private string nameField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public System.Guid Id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+                this.RaisePropertyChanged("Id");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string Name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+                this.RaisePropertyChanged("Name");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService")]
+    public partial class SocialUrlDetail : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private string urlField;
+        
+        private System.DateTime dateField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string Url {
+            get {
+                return this.urlField;
+            }
+            set {
+                this.urlField = value;
+                this.RaisePropertyChanged("Url");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public System.DateTime Date {
+            get {
+                return this.dateField;
+            }
+            set {
+                this.dateField = value;
+                this.RaisePropertyChanged("Date");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService")]
+    public partial class SocialRatingAverageDetail : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private string urlField;
+        
+        private float averageField;
+        
+        private long countField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string Url {
+            get {
+                return this.urlField;
+            }
+            set {
+                this.urlField = value;
+                this.RaisePropertyChanged("Url");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public float Average {
+            get {
+                return this.averageField;
+            }
+            set {
+                this.averageField = value;
+                this.RaisePropertyChanged("Average");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public long Count {
+            get {
+                return this.countField;
+            }
+            set {
+                this.countField = value;
+                this.RaisePropertyChanged("Count");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
 }
 
 namespace DropBox.SPSocialDS {

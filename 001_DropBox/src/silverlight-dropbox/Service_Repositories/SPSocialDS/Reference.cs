@@ -25,9 +25,9 @@ namespace DropBox.SPSocialDS {
             return null;
         }
         private void OnCloseCompleted(object state) {
-            if ((this.bq != null)) {
+            if ((this.CloseCompleted != null)) {
                 System.ServiceModel.ClientBase<SocialDataServiceSoap>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<SocialDataServiceSoap>.InvokeAsyncCompletedEventArgs)(state));
-                this.bq(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.CloseCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         /// <remarks/>

@@ -671,6 +671,26 @@ namespace PictureGallery
             GetSharePointItems(true);
         }
 
+        private void GetSharePointItems(bool NextItems)
+        {
+            if (Ctx == null)
+                Ctx = new ClientContext(TargetSiteUrl);
+            TargetList = Ctx.Web.Lists.GetById(TargetPictureLibraryGuid);
+            TargetListPictures = TargetList.GetItems(NextItems ? CamlHelper.GetNextItems(CurrentIdMax) : CamlHelper.GetPreviousItems(CurrentIdMin));
+            Ctx.Load(TargetList);
+            Ctx.Load(TargetList.RootFolder);
+            Ctx.Load(TargetListPictures);
+            Ctx.ExecuteQueryAsync(SharePointQuerySuccess, SharePointQueryFailure);
+        }
+
+        private void GetSharePointLists()
+        {
+            Ctx = new ClientContext(TargetSiteUrl);
+            PictureLibrariesInSite = Ctx.Web.Lists;
+            Ctx.Load(PictureLibrariesInSite);
+            Ctx.ExecuteQueryAsync(GetListSuccess, SharePointQueryFailure);
+        }
+
         private void SwitchViewModeEvents(ViewMode View)
         {
             if (View == ViewMode.Viewer)

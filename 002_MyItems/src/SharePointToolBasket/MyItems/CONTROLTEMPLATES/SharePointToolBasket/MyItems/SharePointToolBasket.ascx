@@ -1,0 +1,1 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="SharePointToolBasket.MyItems.CONTROLTEMPLATES.SharePointToolBasket.MyItems.SharePointToolBasket, SharePointToolBasket.MyItems" %>

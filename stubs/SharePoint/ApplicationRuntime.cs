@@ -1,0 +1,190 @@
+// Stand-in for SharePoint's web application runtime (Microsoft.SharePoint.ApplicationRuntime): the
+// application that sets up the farm on its first request, takes the login from HTTP Basic
+// credentials, answers an access denial with 401 or 403, and the virtual path provider that serves
+// the pages kept in webs and lists, _layouts under every web, file names in any case, and
+// SharePoint's page tokens (~masterurl, DynamicMasterPageFile, strong-named Assembly attributes).
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Security.Principal;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.Caching;
+using System.Web.Hosting;
+using Microsoft.SharePoint.Administration;
+
+namespace Microsoft.SharePoint.ApplicationRuntime
+{
+    public class SPHttpApplication : HttpApplication
+    {
+        /// <summary>The site collection owner of the site the front end makes.</summary>
+        public const string AdministratorLogin = "contoso\\administrator";
+        private static readonly object _lock = new object();
+
+        protected void Application_Start(object sender, EventArgs e)
+        {
+            HostingEnvironment.RegisterVirtualPathProvider(new SPVirtualPathProvider());
+        }
+
+        protected void Application_BeginRequest(object sender, EventArgs e)
+        {
+            Uri url = Request.Url;
+            lock (_lock)
+                if (SPWebApplication.Lookup(url) == null) CreateFarm(new Uri(url.GetLeftPart(UriPartial.Authority)));
+            string path = Request.Path;
+            if (path.EndsWith("/") && !File.Exists(Request.PhysicalPath))
+            {
+                SPSiteData site = SPSite.FindSite(url.GetLeftPart(UriPartial.Path));
+                if (site != null) Response.Redirect(path + new SPSite(site, null).OpenWeb().RootFolder.WelcomePage);
+                return;
+            }
+            string resolved = SPVirtualPathProvider.ResolvePhysical(path);
+            string extension = Path.GetExtension(path).ToLowerInvariant();
+            if (resolved != null && resolved != path && extension != ".aspx" && extension != ".ashx" && extension != ".svc")
+                Context.RewritePath(resolved, Request.PathInfo, Request.QueryString.ToString());
+        }
+
+        /// <summary>The farm of a new front end: a web application, a team site at its root, the features a team site takes.</summary>
+        internal static void CreateFarm(Uri url)
+        {
+            SPWebApplication app = new SPWebApplicationBuilder(SPFarm.Local) { DefaultZoneUri = url }.Create();
+            SPSecurity.RunWithElevatedPrivileges(delegate
+            {
+                using (SPSite site = app.Sites.Add("/", "Team Site", "", 1033, "STS#0", AdministratorLogin, "Administrator", ""))
+                using (SPWeb web = site.OpenWeb())
+                {
+                    foreach (SPFeatureDefinition definition in SPFeatureDefinition.All.Values.Where(d => d.ActivateOnDefault).OrderBy(d => d.Scope).ToList())
+                    {
+                        SPFeatureCollection features = definition.Scope == SPFeatureScope.Farm ? SPWebService.ContentService.Features
+                            : definition.Scope == SPFeatureScope.WebApplication ? app.Features
+                            : definition.Scope == SPFeatureScope.Site ? site.Features : web.Features;
+                        try { if (features[definition.Id] == null) features.Add(definition.Id); }
+                        catch (Exception ex) { Console.Error.WriteLine("Feature {0} ({1}) was not activated: {2}", definition.DisplayName, definition.Id, ex); }
+                    }
+                }
+            });
+        }
+
+        protected void Application_AuthenticateRequest(object sender, EventArgs e)
+        {
+            string header = Request.Headers["Authorization"];
+            if (header == null || !header.StartsWith("Basic ", StringComparison.OrdinalIgnoreCase)) return;
+            string credentials = Encoding.UTF8.GetString(Convert.FromBase64String(header.Substring(6).Trim()));
+            string login = credentials.Contains(":") ? credentials.Substring(0, credentials.IndexOf(':')) : credentials;
+            Context.User = new GenericPrincipal(new GenericIdentity(login, "Basic"), new string[0]);
+        }
+
+        protected void Application_Error(object sender, EventArgs e)
+        {
+            Exception error = Server.GetLastError();
+            while (error != null && !(error is UnauthorizedAccessException) && error.InnerException != null) error = error.InnerException;
+            if (!(error is UnauthorizedAccessException)) return;
+            Server.ClearError();
+            Response.Clear();
+            if (User == null || !User.Identity.IsAuthenticated)
+            {
+                Response.StatusCode = 401;
+                Response.AddHeader("WWW-Authenticate", "Basic realm=\"SharePoint\"");
+                Response.Write("401 UNAUTHORIZED");
+            }
+            else
+            {
+                Response.StatusCode = 403;
+                Response.Write("Access denied. You do not have permission to perform this action or access this resource.");
+            }
+        }
+    }
+
+    public class SPVirtualPathProvider : VirtualPathProvider
+    {
+        private static readonly string[] MappedFolders = { "/_layouts/", "/_controltemplates/", "/_vti_bin/" };
+
+        /// <summary>The existing physical path that a path means: _layouts and the like under any web, names in any case.</summary>
+        internal static string ResolvePhysical(string virtualPath)
+        {
+            string path = VirtualPathUtility.ToAbsolute(virtualPath);
+            foreach (string folder in MappedFolders)
+            {
+                int at = path.IndexOf(folder, StringComparison.OrdinalIgnoreCase);
+                if (at > 0) { path = path.Substring(at); break; }
+            }
+            string physical = HostingEnvironment.ApplicationPhysicalPath;
+            string resolved = "";
+            foreach (string segment in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string next = Path.Combine(physical, segment);
+                if (!File.Exists(next) && !Directory.Exists(next))
+                {
+                    if (!Directory.Exists(physical)) return null;
+                    next = Directory.GetFileSystemEntries(physical).FirstOrDefault(entry => string.Equals(Path.GetFileName(entry), segment, StringComparison.OrdinalIgnoreCase));
+                    if (next == null) return null;
+                }
+                physical = next;
+                resolved += "/" + Path.GetFileName(next);
+            }
+            return resolved.Length == 0 ? "/" : resolved;
+        }
+
+        private static SPFile FindFile(string virtualPath)
+        {
+            HttpContext context = HttpContext.Current;
+            if (context == null) return null;
+            string url = context.Request.Url.GetLeftPart(UriPartial.Authority) + VirtualPathUtility.ToAbsolute(virtualPath);
+            SPSiteData site = SPSite.FindSite(url);
+            if (site == null) return null;
+            SPFile file = new SPSite(site, SPSecurity.SystemLogin).OpenWeb().GetFile(url);
+            return file.Exists ? file : null;
+        }
+
+        private static bool IsMarkup(string virtualPath)
+        {
+            string extension = Path.GetExtension(virtualPath).ToLowerInvariant();
+            return extension == ".aspx" || extension == ".ascx" || extension == ".master";
+        }
+
+        public override bool FileExists(string virtualPath)
+        {
+            return Previous.FileExists(virtualPath) || ResolvePhysical(virtualPath) != null && IsMarkup(virtualPath) || FindFile(virtualPath) != null;
+        }
+
+        public override bool DirectoryExists(string virtualDir)
+        {
+            string resolved = ResolvePhysical(virtualDir);
+            return Previous.DirectoryExists(virtualDir) || resolved != null && Directory.Exists(HostingEnvironment.MapPath(resolved));
+        }
+
+        public override VirtualFile GetFile(string virtualPath)
+        {
+            if (!IsMarkup(virtualPath)) return Previous.GetFile(virtualPath);
+            if (Previous.FileExists(virtualPath)) return Previous.GetFile(virtualPath);
+            string resolved = ResolvePhysical(virtualPath);
+            if (resolved != null) return new MarkupFile(virtualPath, Previous.GetFile(resolved).Open);
+            SPFile file = FindFile(virtualPath);
+            return file == null ? Previous.GetFile(virtualPath) : new MarkupFile(virtualPath, file.OpenBinaryStream);
+        }
+
+        public override CacheDependency GetCacheDependency(string virtualPath, IEnumerable virtualPathDependencies, DateTime utcStart)
+        {
+            return Previous.FileExists(virtualPath) ? Previous.GetCacheDependency(virtualPath, virtualPathDependencies, utcStart) : null;
+        }
+
+        private sealed class MarkupFile : VirtualFile
+        {
+            private readonly Func<Stream> _Open;
+            public MarkupFile(string virtualPath, Func<Stream> open) : base(virtualPath) { _Open = open; }
+
+            public override Stream Open()
+            {
+                string markup;
+                using (StreamReader reader = new StreamReader(_Open())) markup = reader.ReadToEnd();
+                markup = markup.Replace("DynamicMasterPageFile=", "MasterPageFile=").Replace("~masterurl/default.master", "~/_layouts/application.master")
+                    .Replace("~masterurl/custom.master", "~/_layouts/application.master");
+                markup = Regex.Replace(markup, "(%>|</asp:Content>)\\s+(?=<)", "$1").Trim();
+                markup = Regex.Replace(markup, "(Assembly|Name)=\"([^\",]+),[^\"]*PublicKeyToken[^\"]*\"", "$1=\"$2\"");
+                return new MemoryStream(Encoding.UTF8.GetBytes(markup));
+            }
+        }
+    }
+}
