@@ -55,6 +55,24 @@ namespace RenleDor.XsltHelper.Helpers
             return WebPartTable;
         }
 
+        /// <summary>
+        /// Set the xsl, xsl link and parameter bindings of a webpart on target page and save it
+        /// </summary>
+        public void SetWebpartProperties(string webPartId, string xsl, string xslLink, string parameterBindings)
+        {
+            using (SPWP.SPLimitedWebPartManager webPartManager = SPContext.Current.Web.GetLimitedWebPartManager(PageUrl, System.Web.UI.WebControls.WebParts.PersonalizationScope.Shared))
+            {
+                var wp = webPartManager.WebParts[webPartId] as SPWP.DataFormWebPart;
+                if (wp == null)
+                    throw new System.ApplicationException(string.Format("Webpart {0} not found on page {1}", webPartId, PageUrl));
+
+                wp.Xsl = xsl;
+                wp.XslLink = xslLink;
+                wp.ParameterBindings = parameterBindings;
+                webPartManager.SaveChanges(wp);
+            }
+        }
+
         private void ShowBindings(BusinessDataWebPart wp)
         {
             AddDataRow(
