@@ -96,6 +96,7 @@ namespace RenleDor.SharePoint.AppFabric.Wrapper
         {
             _LocalCacheEnabled = true;
             _LocalTimeout = timeout;
+            _ObjectCount = objectcount;
         }
 
         /// <summary>
@@ -122,6 +123,7 @@ namespace RenleDor.SharePoint.AppFabric.Wrapper
         {
             _LocalCacheEnabled = true;
             _LocalTimeout = timeout;
+            _LocalCacheNotificationPolicyEnabled = true;
             _LocalCacheNotifcationPolling = notificationpolling;
             _ObjectCount = objectcount;
         }
