@@ -50,7 +50,7 @@ namespace RenleDor.RibbonItems.CustomActions
                 if (this.Page.Request.QueryString["ShowInGrid"] != null)
                 if (this.Page.Request.QueryString["ShowInGrid"].ToLower() == "true")
                 {
-                    if (ForbiddenMenuItems.Contains(ManageRibbonConstants.ShowInGrid))
+                    if (ForbiddenMenuItems.Contains("EditInGridButton"))
                     {
                         throw new UnauthorizedAccessException();
                     }
