@@ -110,21 +110,23 @@ namespace Microsoft.SharePoint.ApplicationRuntime
                 int at = path.IndexOf(folder, StringComparison.OrdinalIgnoreCase);
                 if (at > 0) { path = path.Substring(at); break; }
             }
-            string physical = HostingEnvironment.ApplicationPhysicalPath;
-            string resolved = "";
-            foreach (string segment in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            string resolved = Resolve(HostingEnvironment.ApplicationPhysicalPath, path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries), 0);
+            return resolved == null ? null : resolved.Length == 0 ? "/" : resolved;
+        }
+
+        /// <summary>The rest of the path under the physical folder: each entry named like the segment in any case
+        /// is tried (the exact one first), as if folders whose names differ only in case were one.</summary>
+        private static string Resolve(string physical, string[] segments, int index)
+        {
+            if (index == segments.Length) return "";
+            if (!Directory.Exists(physical)) return null;
+            foreach (string entry in Directory.GetFileSystemEntries(physical).Where(e => string.Equals(Path.GetFileName(e), segments[index], StringComparison.OrdinalIgnoreCase))
+                .OrderBy(e => Path.GetFileName(e) == segments[index] ? 0 : 1))
             {
-                string next = Path.Combine(physical, segment);
-                if (!File.Exists(next) && !Directory.Exists(next))
-                {
-                    if (!Directory.Exists(physical)) return null;
-                    next = Directory.GetFileSystemEntries(physical).FirstOrDefault(entry => string.Equals(Path.GetFileName(entry), segment, StringComparison.OrdinalIgnoreCase));
-                    if (next == null) return null;
-                }
-                physical = next;
-                resolved += "/" + Path.GetFileName(next);
+                string rest = Resolve(entry, segments, index + 1);
+                if (rest != null) return "/" + Path.GetFileName(entry) + rest;
             }
-            return resolved.Length == 0 ? "/" : resolved;
+            return null;
         }
 
         private static SPFile FindFile(string virtualPath)

@@ -40,7 +40,9 @@ namespace Microsoft.SharePoint
         public Guid ParentListId { get { return List == null ? Guid.Empty : List.ID; } }
         public SPFolder ParentFolder { get { return _Url.Length == 0 ? null : new SPFolder(_Web, _Url.Contains("/") ? _Url.Substring(0, _Url.LastIndexOf('/')) : ""); } }
         public Hashtable Properties { get { return Data.Properties; } }
-        public SPListItem Item { get { return Data == null || Data.Item == null ? null : new SPListItem(List, Data.Item); } }
+        /// <summary>The folder's item; one handle per folder object, so that values set on it are saved by its Update().</summary>
+        public SPListItem Item { get { return _Item ?? (_Item = Data == null || Data.Item == null ? null : new SPListItem(List, Data.Item)); } }
+        private SPListItem _Item;
 
         public string WelcomePage
         {

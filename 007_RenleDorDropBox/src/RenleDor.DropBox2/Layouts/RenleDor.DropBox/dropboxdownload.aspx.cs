@@ -26,6 +26,10 @@ namespace RenleDor.DropBox.Layouts.RenleDor.DropBox
                     Page.Response.ForceDownload(currentItem.File);
                 }
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                //Response.End() has sent the file: nothing may follow it
+            }
             catch (Exception ex)
             {
                 Page.Response.Write("<div style='border:solid 1px red;'>"+ex.Message+"</div>");

@@ -93,7 +93,7 @@ namespace RenleDor.DropBox.Events
 
         private void PerformAddingUpdatingChecks(SPItemEventProperties properties)
         {
-            if (!properties.AfterUrl.Contains(properties.Web.GetNonClaimUserLogin().GetReworkedUserName()))
+            if (!properties.AfterUrl.Contains("/" + properties.Web.GetNonClaimUserLogin().GetReworkedUserName() + "/"))
             {
                 properties.Cancel = true;
                 properties.ErrorMessage = "You can only upload documents into your dropbox";
@@ -112,7 +112,7 @@ namespace RenleDor.DropBox.Events
                 }
 
             // get the file size from the event arguments.
-            long fileSizeInBytes = Convert.ToInt64(properties.AfterProperties["vti_filesize"].ToString());
+            long fileSizeInBytes = Convert.ToInt64(properties.AfterProperties["vti_filesize"].ToString()) - Convert.ToInt64(properties.BeforeProperties["vti_filesize"]);
 
             //Custom Property Bag
             string sQuota = SPPropertyObject<SPFarm>.GetProperty(SPFarm.Local, "DropBoxMaxFolderSize");

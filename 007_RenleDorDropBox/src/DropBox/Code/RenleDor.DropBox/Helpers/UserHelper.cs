@@ -5,14 +5,14 @@ using RenleDor.DropBox;
 
 namespace RenleDor.DropBox.Helpers
 {
-    public class UserHelper
+    public static class UserHelper
     {
-        public static string GetReworkedUserName(string user)
+        public static string GetReworkedUserName(this string user)
         {
             return user.ToLower().Replace("\\", "");
         }
 
-        public static string GetUserRootFolder(string user)
+        public static string GetUserRootFolder(this string user)
         {
             return user.Substring(user.Length - 1);
         }
