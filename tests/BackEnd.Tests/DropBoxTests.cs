@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Management.Automation;
 using System.Text.RegularExpressions;
 using Microsoft.SharePoint;
 using Microsoft.SharePoint.Administration;
 using Microsoft.SharePoint.Navigation;
+using RenleDor.DropBox.CmdLet;
 using RenleDor.DropBox.Helpers;
 using Xunit;
 
@@ -111,11 +115,11 @@ namespace BackEnd.Tests
             Assert.Equal("10", FrontEnd.Fields(page.Body)[Quota]);
             Assert.Equal(".cmd", FrontEnd.Fields(page.Body)[Extensions]);
 
-            FrontEnd.PostBack(ManagePage, page, new System.Collections.Generic.Dictionary<string, string> { { Quota, "20" }, { Extensions, ".exe;.bat" }, { "ctl00$PlaceHolderMain$Btn", "Save" } }, "contoso\\administrator");
+            FrontEnd.PostBack(ManagePage, page, new Dictionary<string, string> { { Quota, "20" }, { Extensions, ".exe;.bat" }, { "ctl00$PlaceHolderMain$Btn", "Save" } }, "contoso\\administrator");
             const string Stored = @"Console.Write(SPFarm.Local.Properties[""DropBoxMaxFolderSize""] + ""|"" + SPFarm.Local.Properties[""ValidExtensions""]);";
             Assert.Equal("20|.exe;.bat", Shell(Stored));
 
-            FrontEnd.Reply refused = FrontEnd.PostBack(ManagePage, page, new System.Collections.Generic.Dictionary<string, string> { { Quota, "lots" }, { "ctl00$PlaceHolderMain$Btn", "Save" } }, "contoso\\administrator");
+            FrontEnd.Reply refused = FrontEnd.PostBack(ManagePage, page, new Dictionary<string, string> { { Quota, "lots" }, { "ctl00$PlaceHolderMain$Btn", "Save" } }, "contoso\\administrator");
             Assert.Contains("<span id=\"ctl00_PlaceHolderMain_ErrorText\" style=\"color:Red;\">Input string was not in a correct format.</span>", refused.Body);
             Assert.Equal("20|.cmd", Shell(Stored));
         }
@@ -180,6 +184,84 @@ namespace BackEnd.Tests
             Assert.Equal("attachment; filename=notes.bin", download.ContentDisposition);
             Assert.Equal(new byte[] { 0, 1, 2, 200, 255 }, download.Bytes);
             Assert.Contains("Item does not exist", FrontEnd.Get("/_layouts/RenleDor.DropBox/dropboxdownload.aspx?ID=9999", "contoso\\dan").Body);
+        }
+
+        [Fact]
+        public void ADocumentSharedWithColleaguesIsQueuedForTheActivityFeed()
+        {
+            SPWeb web = NewDropBox("contoso\\joe");
+            Guid feedFeature = new Guid("ee828fcd-45c7-402c-bfd4-056b93a1753e");
+            if (web.Site.WebApplication.Features[feedFeature] == null) web.Site.WebApplication.Features.Add(feedFeature);
+            SPList queue = web.Lists["Dropbox ActivityFeeds"];
+            SPListItem document = FolderAs(web, "contoso\\joe", "e/contosojoe").Files.Add("plan.txt", new byte[5]).Item;
+            Assert.Equal(0, queue.ItemCount);
+            document["ConfidentialityLevel"] = "1";
+            document.Update();
+            SPListItem entry = Assert.Single(queue.Items.Cast<SPListItem>());
+            Assert.Equal(new object[] { "contoso\\joe", document.ID.ToString(), "plan.txt" }, new[] { entry["Title"], entry["ActivityDocumentId"], entry["ActivityDocumentName"] });
+        }
+
+        [Fact]
+        public void FeedJobPostsEachQueuedDocumentToTheOwnersColleaguesAndEmptiesTheQueue()
+        {
+            FrontEnd.Get("/dropbox.aspx?accountname=contoso%5Ced", "contoso\\ed");
+            string[] posted = Shell(@"
+                var ed = profile(""contoso\\ed"");
+                profile(""contoso\\fay"").Colleagues.Create(ed, Microsoft.Office.Server.UserProfiles.ColleagueGroupType.Peer, ""General"", false, Microsoft.Office.Server.UserProfiles.Privacy.Public);
+                ed.Colleagues.Create(profile(""contoso\\gus""), Microsoft.Office.Server.UserProfiles.ColleagueGroupType.Peer, ""General"", false, Microsoft.Office.Server.UserProfiles.Privacy.Public);
+                var item = webAs(""contoso\\ed"").GetFolder(""DropBox/d/contosoed"").Files.Add(""plan.txt"", new byte[5]).Item;
+                item[""ConfidentialityLevel""] = ""1"";
+                item.Update();
+                Func<string, Microsoft.Office.Server.ActivityFeed.ActivityEventsCollection> feed = a => new Microsoft.Office.Server.ActivityFeed.ActivityManager(profile(a), null).GetActivitiesForMe();
+                var job = root.WebApplication.JobDefinitions.Single(j => j.Name.EndsWith(""_SPDropBoxActivityFeedJobName""));
+                job.RunNow();
+                var activity = feed(""contoso\\fay"").Single();
+                var type = new Microsoft.Office.Server.ActivityFeed.ActivityManager(ed, null).ActivityApplications[""DropBoxFeed""].ActivityTypes[""ActivityFeed_DropBox_Type_Pub""];
+                Console.Write(string.Join(""|"", item.ID, activity.Link.Href, activity.Link.Name, activity.Owner.Id == ed.RecordId, activity.ActivityTypeId == type.ActivityTypeId,
+                    feed(""contoso\\gus"").Count, root.RootWeb.Lists[""Dropbox ActivityFeeds""].ItemCount));
+                job.RunNow();
+                Console.Write(""|"" + feed(""contoso\\fay"").Count);").Split('|');
+            Assert.Equal(new[] { FrontEnd.Url + "/dropbox.aspx?accountname=contoso\\ed&doc=" + posted[0], "plan.txt", "True", "True", "0", "0", "1" }, posted.Skip(1));
+        }
+
+        private sealed class Runtime : ICommandRuntime
+        {
+            public readonly List<object> Output = new List<object>();
+            public readonly List<string> Verbose = new List<string>();
+            public void WriteObject(object sendToPipeline) { Output.Add(sendToPipeline); }
+            public void WriteObject(object sendToPipeline, bool enumerateCollection) { Output.Add(sendToPipeline); }
+            public void WriteVerbose(string text) { Verbose.Add(text); }
+        }
+
+        [Fact]
+        public void CmdletsSetAndGetTheQuotaAndForbiddenExtensionsAndReportTheUsage()
+        {
+            Assert.Equal(new object[] { "30" }, new SetDropBoxQuota { QuotaInMb = 30 }.Invoke());
+            Assert.Equal(new object[] { "30" }, new GetDropBoxQuota().Invoke());
+            Assert.Equal(new object[] { ".exe;.bat" }, new SetDropBoxForbiddenExtensions { Extensions = ".exe;.bat" }.Invoke());
+            Assert.Equal(new object[] { ".exe;.bat" }, new GetDropBoxForbiddenExtensions().Invoke());
+            SPWeb web = NewDropBox("contoso\\joe", "contoso\\mary");
+            FolderAs(web, "contoso\\joe", "e/contosojoe").Files.Add("a.txt", new byte[600]);
+            string report = (string)Assert.Single(new GetDropBoxUsage { DropBoxWeb = web }.Invoke());
+            Assert.Contains("\r\ncontosojoe - 600\r\ncontosomary - 0\r\nTotal DropBox size is currently 600", report);
+        }
+
+        [Fact]
+        public void ACmdletsFailureIsWrittenAsVerboseOutput()
+        {
+            Runtime runtime = new Runtime();
+            new GetDropBoxUsage { DropBoxWeb = Farm.NewSite().RootWeb, CommandRuntime = runtime }.Invoke();
+            Assert.Empty(runtime.Output);
+            Assert.StartsWith("List 'DropBox' does not exist", Assert.Single(runtime.Verbose));
+        }
+
+        [Fact]
+        public void LogErrorWritesItsCategoryAndMessageToTheDiagnosticLog()
+        {
+            string message = "Feed failed " + Guid.NewGuid();
+            Logger.LogError(Logger.LOGCATEGORY_FEED, message);
+            Assert.Contains(Directory.GetFiles(Path.Combine(FrontEnd.Hive, "LOGS"), "*.log").SelectMany(File.ReadAllLines),
+                line => line.EndsWith("\tRenleDorDropBox\tRenleDorDropBoxActivityFeed\t0000\tUnexpected\t" + message));
         }
     }
 }
