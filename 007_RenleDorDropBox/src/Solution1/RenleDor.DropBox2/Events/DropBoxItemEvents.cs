@@ -112,7 +112,7 @@ namespace RenleDor.DropBox.Events
                 }
 
             // get the file size from the event arguments.
-            long fileSizeInBytes = Convert.ToInt64(properties.AfterProperties["vti_filesize"].ToString());
+            long fileSizeInBytes = Convert.ToInt64(properties.AfterProperties["vti_filesize"].ToString()) - Convert.ToInt64(properties.BeforeProperties["vti_filesize"]);
 
             //Custom Property Bag
             string sQuota = SPPropertyObject<SPFarm>.GetProperty(SPFarm.Local, "DropBoxMaxFolderSize");
