@@ -2,7 +2,9 @@
 // application that sets up the farm on its first request, takes the login from HTTP Basic
 // credentials, answers an access denial with 401 or 403, and the virtual path provider that serves
 // the pages kept in webs and lists, _layouts under every web, file names in any case, and
-// SharePoint's page tokens (~masterurl, DynamicMasterPageFile, strong-named Assembly attributes).
+// SharePoint's page tokens (~masterurl, DynamicMasterPageFile, strong-named Assembly attributes); a
+// .svc's path info split off as IIS does, and its operations given their request's HttpContext as
+// ASP.NET compatibility mode does (Mono's WCF runs them on another thread without it).
 using System;
 using System.Collections;
 using System.IO;
@@ -34,6 +36,14 @@ namespace Microsoft.SharePoint.ApplicationRuntime
             lock (_lock)
                 if (SPWebApplication.Lookup(url) == null) CreateFarm(new Uri(url.GetLeftPart(UriPartial.Authority)));
             string path = Request.Path;
+            int svc = path.IndexOf(".svc/", StringComparison.OrdinalIgnoreCase);
+            if (svc > 0 && Request.FilePath.Length > svc + 4)
+            {
+                // Mono's rewrite appends the path info it had to the URL: clear that first
+                Context.RewritePath(path.Substring(0, svc + 4), "", Request.QueryString.ToString());
+                Context.RewritePath(path.Substring(0, svc + 4), path.Substring(svc + 4), Request.QueryString.ToString());
+                return;
+            }
             if (path.EndsWith("/") && !File.Exists(Request.PhysicalPath))
             {
                 SPSiteData site = SPSite.FindSite(url.GetLeftPart(UriPartial.Path));
@@ -69,11 +79,17 @@ namespace Microsoft.SharePoint.ApplicationRuntime
 
         protected void Application_AuthenticateRequest(object sender, EventArgs e)
         {
-            string header = Request.Headers["Authorization"];
-            if (header == null || !header.StartsWith("Basic ", StringComparison.OrdinalIgnoreCase)) return;
+            IPrincipal user = UserOf(Request.Headers["Authorization"]);
+            if (user != null) Context.User = user;
+        }
+
+        /// <summary>The user that HTTP Basic credentials name, or null.</summary>
+        internal static IPrincipal UserOf(string header)
+        {
+            if (header == null || !header.StartsWith("Basic ", StringComparison.OrdinalIgnoreCase)) return null;
             string credentials = Encoding.UTF8.GetString(Convert.FromBase64String(header.Substring(6).Trim()));
             string login = credentials.Contains(":") ? credentials.Substring(0, credentials.IndexOf(':')) : credentials;
-            Context.User = new GenericPrincipal(new GenericIdentity(login, "Basic"), new string[0]);
+            return new GenericPrincipal(new GenericIdentity(login, "Basic"), new string[0]);
         }
 
         protected void Application_Error(object sender, EventArgs e)
@@ -185,6 +201,61 @@ namespace Microsoft.SharePoint.ApplicationRuntime
                 markup = Regex.Replace(markup, "(Assembly|Name)=\"([^\",]+),[^\"]*PublicKeyToken[^\"]*\"", "$1=\"$2\"");
                 return new MemoryStream(Encoding.UTF8.GetBytes(markup));
             }
+        }
+    }
+}
+
+namespace Microsoft.SharePoint.ApplicationRuntime
+{
+    using System.ServiceModel;
+    using System.ServiceModel.Channels;
+    using System.ServiceModel.Configuration;
+    using System.ServiceModel.Description;
+    using System.ServiceModel.Dispatcher;
+
+    /// <summary>
+    /// The endpoint behaviour (web.config behaviour extension "spContext") that gives each operation of a service an
+    /// HttpContext of its request, its URL and its Basic user, as ASP.NET compatibility mode does: SPContext comes from it.
+    /// A reply without a body is marked so: Mono fails to write an empty body, and that failure ends the server.
+    /// </summary>
+    public class SPServiceContextBehavior : BehaviorExtensionElement, IEndpointBehavior, IDispatchMessageInspector
+    {
+        public override Type BehaviorType { get { return typeof(SPServiceContextBehavior); } }
+        protected override object CreateBehavior() { return new SPServiceContextBehavior(); }
+
+        public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher) { endpointDispatcher.DispatchRuntime.MessageInspectors.Add(this); }
+        public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters) { }
+        public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime) { }
+        public void Validate(ServiceEndpoint endpoint) { }
+
+        public object AfterReceiveRequest(ref Message request, IClientChannel channel, InstanceContext instanceContext)
+        {
+            Uri url = request.Headers.To;
+            object http;
+            request.Properties.TryGetValue(HttpRequestMessageProperty.Name, out http);
+            HttpContext context = new HttpContext(new HttpRequest("", url.GetLeftPart(UriPartial.Path), url.Query.TrimStart('?')), new HttpResponse(TextWriter.Null));
+            IPrincipal user = http == null ? null : SPHttpApplication.UserOf(((HttpRequestMessageProperty)http).Headers["Authorization"]);
+            if (user != null) context.User = user;
+            HttpContext.Current = context;
+            return null;
+        }
+
+        /// <summary>Ends the operation's context; a reply without a body (a void operation's) is sent as such.</summary>
+        public void BeforeSendReply(ref Message reply, object correlationState)
+        {
+            HttpContext.Current = null;
+            if (reply == null || reply.IsFault) return;
+            MessageBuffer copy = reply.CreateBufferedCopy(int.MaxValue);
+            reply = copy.CreateMessage();
+            using (System.Xml.XmlDictionaryReader body = copy.CreateMessage().GetReaderAtBodyContents())
+            {
+                body.MoveToContent();
+                if (!body.EOF) return;
+            }
+            object response;
+            if (!reply.Properties.TryGetValue(HttpResponseMessageProperty.Name, out response))
+                reply.Properties.Add(HttpResponseMessageProperty.Name, response = new HttpResponseMessageProperty());
+            ((HttpResponseMessageProperty)response).SuppressEntityBody = true;
         }
     }
 }

@@ -33,13 +33,13 @@ namespace RenleDor.WebControls
             StringBuilder html = new StringBuilder();
             if (!String.IsNullOrEmpty(NumberOfStars))
             {
-                html.AppendFormat(@"<a title=""{4}"" href=""javascript:window.location= '{1}/_layouts/ItemRating.aspx?id={2}&List={3}&Source=' + window.location""><img border='0' src='/_layouts/images/RenleDor.SPRating/rating_{0}.gif'/></a>", SPHttpUtility.HtmlEncode(NumberOfStars.Substring(1, 1)), SourceUrl, ItemId, ListId, SPHttpUtility.HtmlEncode(NumberOfStars));
-                html.AppendFormat(@"&nbsp;<a href=""javascript:window.location= '{0}/_layouts/ItemReport.aspx?id={1}&List={2}&Source=' + window.location"">{3}</a>", SourceUrl, ItemId, ListId, RenleDor.Helpers.RatingMessages.GetTranslatedMessage("ViewComments", SPContext.Current.Web.Language));
+                html.AppendFormat(@"<a title=""{4}"" href=""javascript:window.location= '{1}/_layouts/RenleDor.SPRating/ItemRating.aspx?id={2}&List={3}&Source=' + window.location""><img border='0' src='/_layouts/images/RenleDor.SPRating/rating_{0}.gif'/></a>", SPHttpUtility.HtmlEncode(NumberOfStars.Substring(1, 1)), SourceUrl, ItemId, ListId, SPHttpUtility.HtmlEncode(NumberOfStars));
+                html.AppendFormat(@"&nbsp;<a href=""javascript:window.location= '{0}/_layouts/RenleDor.SPRating/ItemReport.aspx?id={1}&List={2}&Source=' + window.location"">{3}</a>", SourceUrl, ItemId, ListId, RenleDor.Helpers.RatingMessages.GetTranslatedMessage("ViewComments", SPContext.Current.Web.Language));
 
             }
             else
             {
-                html.AppendFormat(@"{4} <a href=""javascript:window.location= '{1}/_layouts/ItemRating.aspx?id={2}&List={3}&Source=' + window.location"">{5}</a>", NumberOfStars, SourceUrl, ItemId, ListId, RenleDor.Helpers.RatingMessages.GetTranslatedMessage("NoRating", SPContext.Current.Web.Language), RenleDor.Helpers.RatingMessages.GetTranslatedMessage("AddYourOwn", SPContext.Current.Web.Language));
+                html.AppendFormat(@"{4} <a href=""javascript:window.location= '{1}/_layouts/RenleDor.SPRating/ItemRating.aspx?id={2}&List={3}&Source=' + window.location"">{5}</a>", NumberOfStars, SourceUrl, ItemId, ListId, RenleDor.Helpers.RatingMessages.GetTranslatedMessage("NoRating", SPContext.Current.Web.Language), RenleDor.Helpers.RatingMessages.GetTranslatedMessage("AddYourOwn", SPContext.Current.Web.Language));
 
             }
             return html.ToString();

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using Microsoft.SharePoint;
 using Microsoft.SharePoint.Security;
 using Microsoft.SharePoint.Utilities;
-using RenleDor.Configuration;
 using System.Web.Configuration;
 
 namespace RenleDor.SPRating.Features.Document_Rating_Anonymous

@@ -1,7 +1,6 @@
 using System;
 using System.Security.Permissions;
 using Microsoft.SharePoint;
-using Microsoft.SharePoint.Client;
 using Microsoft.SharePoint.Utilities;
 using Microsoft.SharePoint.WebControls;
 using Microsoft.SharePoint.WebPartPages;

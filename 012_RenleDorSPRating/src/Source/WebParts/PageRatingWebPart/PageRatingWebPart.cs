@@ -450,7 +450,7 @@ namespace RenleDor.WebParts
         private string GetViewComments(string Url, string List, string Id)
         {
             if(ViewCommentsInPage) return null;
-            return "<td><a target=\"_blank\" href=\"" + Url + "/_layouts/itemreport.aspx?List=" + List + "&ID=" + Id + "&PageBehavior=1\" title=\"View comments\"><img border=0 src=\"/_layouts/images/RenleDor.SPRating/viewcomment.gif\"/></a></td>";
+            return "<td><a target=\"_blank\" href=\"" + Url + "/_layouts/RenleDor.SPRating/ItemReport.aspx?List=" + List + "&ID=" + Id + "&PageBehavior=1\" title=\"View comments\"><img border=0 src=\"/_layouts/images/RenleDor.SPRating/viewcomment.gif\"/></a></td>";
 
         }
         private string GetComments()

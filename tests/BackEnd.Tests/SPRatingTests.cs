@@ -1,0 +1,229 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Security.Principal;
+using Microsoft.SharePoint;
+using RenleDor.Helpers;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    public class SPRatingTests
+    {
+        private const string Joe = "contoso\\joe", Ann = "contoso\\ann", Mod = "contoso\\mod";
+        private const string ItemRating = "/_layouts/RenleDor.SPRating/ItemRating.aspx", ItemReport = "/_layouts/RenleDor.SPRating/ItemReport.aspx";
+        private const string Service = "/_vti_bin/RenleDor.SPRating/HighLightPageRating.svc/", PageRatingList = "Lists[|]PageRating[|]AllItems.aspx";
+
+        /// <summary>A new web under the root, with its rating moderator and maybe its anonymous rating on; returns its path.</summary>
+        private static string NewWeb(string name, bool anonymous = false)
+        {
+            FrontEnd.Shell(@"var web = new SPSite(""{url}"").RootWeb.Webs.Add(""" + name + @""", ""Rating"", """", 1033, ""STS#0"", false, false);
+                web.EnsureUser(""contoso\\mod""); web.Properties[""RatingModerators""] = ""contoso\\mod""; web.Properties.Update();
+                web.AllowAnonymousAccess = " + (anonymous ? "true" : "false") + ";");
+            return "/" + name;
+        }
+
+        /// <summary>A new list of the web; with the "Item Rating" content type, its item 1 has that type. Returns the list's id.</summary>
+        private static string NewList(string web, string title, bool rated)
+        {
+            return FrontEnd.Shell(@"var web = new SPSite(""{url}" + web + @""").OpenWeb();
+                var list = web.Lists[web.Lists.Add(""" + title + @""", """", SPListTemplateType.GenericList)];
+                var item = list.Items.Add(); item[""Title""] = ""Rated"";
+                " + (rated ? @"item[""ContentTypeId""] = list.ContentTypes.Add(web.Site.RootWeb.ContentTypes[new SPContentTypeId(""0x0100BC41BF680EF9457eBC4C556FB9BFD436"")]).Id.ToString();" : "") + @"
+                item.Update(); list.ID");
+        }
+
+        private static string Field(string web, string list, string field)
+        {
+            return FrontEnd.Shell(@"new SPSite(""{url}" + web + @""").OpenWeb().Lists[new Guid(""" + list + @""")].GetItemById(1)[""" + field + @"""]");
+        }
+
+        private static FrontEnd.Reply Rate(string page, string user, string vote, string comment, IDictionary<string, string> more = null)
+        {
+            Dictionary<string, string> values = new Dictionary<string, string>
+            {
+                { "ctl00$PlaceHolderMain$RatingChoice", vote }, { "ctl00$PlaceHolderMain$UserComment", comment }, { "ctl00$PlaceHolderMain$Btn", "OK" }
+            };
+            foreach (KeyValuePair<string, string> value in more ?? new Dictionary<string, string>()) values[value.Key] = value.Value;
+            return FrontEnd.PostBack(page, FrontEnd.Get(page, user), values, user);
+        }
+
+        private static FrontEnd.Reply Call(string operation, string user) { return FrontEnd.Get(Service + operation, user); }
+
+        [Fact]
+        public void RatingAnItemKeepsOneVotePerUserAndTheirAverage()
+        {
+            string web = NewWeb("rateitems"), list = NewList(web, "Rated", true);
+            string page = web + ItemRating + "?List=" + list + "&id=1&Source=%2Frateitems%2FLists%2FRated%2FAllItems.aspx";
+            FrontEnd.Reply reply = Rate(page, Joe, "4", "Good <b>one</b>");
+            Assert.Equal(HttpStatusCode.Found, reply.Status);
+            Assert.Equal("/rateitems/Lists/Rated/AllItems.aspx", reply.Location);
+            Assert.Equal("(4)- 1 Vote", Field(web, list, "RateValue"));
+            Assert.Contains("<LoginName>contoso\\joe</LoginName>", Field(web, list, "RateStorage"));
+            Assert.Contains("Good &amp;lt;b&amp;gt;one", Field(web, list, "RateStorage"));
+            Rate(page, Ann, "2", "");
+            Assert.Equal("(3)- 2 Vote", Field(web, list, "RateValue"));
+            Rate(page, Joe, "5", "Better");
+            Assert.Equal("(3)- 2 Vote", Field(web, list, "RateValue"));
+            string storage = Field(web, list, "RateStorage");
+            Assert.Single(Regex.Matches(storage, "contoso\\\\joe</LoginName>").Cast<Match>());
+            Assert.Contains("<Vote>5</Vote>", storage);
+            Assert.Contains("Better", FrontEnd.Get(page, Ann).Body);
+        }
+
+        [Fact]
+        public void AnItemOfAListWithoutTheRatedContentTypeShowsTheError()
+        {
+            string web = NewWeb("rateplain"), list = NewList(web, "Plain", false);
+            string body = FrontEnd.Get(web + ItemRating + "?List=" + list + "&id=1", Joe).Body;
+            Assert.Contains("class=\"ms-error\">Value does not fall within the expected range.</span>", body);
+        }
+
+        [Fact]
+        public void AnonymousUsersRateWhereTheFeatureIsOnAfterAnsweringTheQuestion()
+        {
+            string web = NewWeb("rateanon", true), list = NewList(web, "Rated", true);
+            string page = web + ItemRating + "?List=" + list + "&id=1";
+            Assert.Equal(HttpStatusCode.Unauthorized, FrontEnd.Get(page).Status);
+            FrontEnd.Shell(@"new SPSite(""{url}" + web + @""").OpenWeb().Features.Add(new Guid(""97c2f588-eb2b-46da-9eed-b5c5cecc2f01""));");
+            FrontEnd.Reply form = FrontEnd.Get(page);
+            Match question = Regex.Match(form.Body, "\\((\\d)([+*])(\\d)=\\?\\)");
+            Assert.True(question.Success);
+            Dictionary<string, string> values = new Dictionary<string, string>
+            {
+                { "ctl00$PlaceHolderMain$RatingChoice", "1" }, { "ctl00$PlaceHolderMain$EmailAddress", "max@example.com" },
+                { "ctl00$PlaceHolderMain$Answer", "100" }, { "ctl00$PlaceHolderMain$Btn", "OK" }
+            };
+            Assert.Contains("Invalid answer, your vote was not taken into account", FrontEnd.PostBack(page, form, values).Body);
+            Assert.Equal("", Field(web, list, "RateValue"));
+            int a = int.Parse(question.Groups[1].Value), b = int.Parse(question.Groups[3].Value);
+            values["ctl00$PlaceHolderMain$Answer"] = (question.Groups[2].Value == "+" ? a + b : a * b).ToString();
+            FrontEnd.PostBack(page, form, values);
+            Assert.Equal("(1)- 1 Vote", Field(web, list, "RateValue"));
+            Assert.Contains("<LoginName>max@example.com</LoginName>", Field(web, list, "RateStorage"));
+        }
+
+        [Fact]
+        public void TheItemReportListsTheVotesAndOnlyModeratorsDeleteThem()
+        {
+            string web = NewWeb("ratereport"), list = NewList(web, "Rated", true);
+            string rate = web + ItemRating + "?List=" + list + "&id=1", report = web + ItemReport + "?List=" + list + "&Id=1";
+            Rate(rate, Joe, "4", "Mine");
+            Rate(rate, Ann, "2", "Hers");
+            string seen = FrontEnd.Get(report, Joe).Body;
+            Assert.Contains("contoso\\joe - contoso\\joe on ", seen);
+            Assert.Contains("title=\"High\" style=\"width:60px;", seen);
+            Assert.Contains("<td class=\"CommentApproved\">Hers</td>", seen);
+            Assert.DoesNotContain("&Delete", seen);
+            FrontEnd.Get(report + "&Delete=contoso[[[]]]ann", Joe);
+            FrontEnd.Get(report + "&DeleteAll=1", Joe);
+            Assert.Contains("<Comment>Hers</Comment>", Field(web, list, "RateStorage"));
+            Assert.Contains("&Delete=contoso[[[]]]ann&IsDlg=1", FrontEnd.Get(report, Mod).Body);
+            FrontEnd.Get(report + "&Delete=contoso[[[]]]ann", Mod);
+            string storage = Field(web, list, "RateStorage");
+            Assert.DoesNotContain("Hers", storage);
+            Assert.Contains("<Vote>2</Vote>", storage);
+            FrontEnd.Get(report + "&DeleteAll=1", Mod);
+            Assert.Equal("", Field(web, list, "RateStorage"));
+            Assert.Equal("", Field(web, list, "RateValue"));
+        }
+
+        [Fact]
+        public void TheRatingServiceKeepsThePagesVotesAndComments()
+        {
+            string page = "[|]service.aspx";
+            Assert.Equal("[\"0\",\"0\",\"\"]", Call("getaverage/" + PageRatingList + "/" + page, Joe).Body);
+            Assert.Equal("{\"RatingAverage\":4,\"RatingCount\":1}", Call("setvote/" + PageRatingList + "/4/" + page + "/Fine%20page", Joe).Body);
+            Assert.Equal("{\"RatingAverage\":3,\"RatingCount\":2}", Call("setvote/" + PageRatingList + "/2/" + page + "/[-3]", Ann).Body);
+            Assert.Matches("^\\[\"3\",\"2\",\"\\d+\"\\]$", Call("getaverage/" + PageRatingList + "/" + page, Ann).Body);
+            Assert.Equal("True", FrontEnd.Shell(@"new SPSite(""{url}"").OpenWeb().Lists[""PageRating""].Hidden"));
+            Assert.Contains("« Fine page » <i>by contoso\\\\joe<\\/i>|", Call("getcomments/" + PageRatingList + "/" + page + "/x.gif", Ann).Body);
+            Assert.Equal(HttpStatusCode.InternalServerError, Call("deletecomment/" + PageRatingList + "/contoso[[[]]]joe/" + page, Ann).Status);
+            Assert.Equal(HttpStatusCode.OK, Call("deletecomment/" + PageRatingList + "/contoso[[[]]]joe/" + page, Joe).Status);
+            Assert.Equal("[]", Call("getcomments/" + PageRatingList + "/" + page + "/x.gif", Joe).Body);
+            Assert.Equal(HttpStatusCode.InternalServerError, Call("setvoteanon/max]^]example.com/" + PageRatingList + "/5/" + page + "/[-3]", null).Status);
+        }
+
+        [Fact]
+        public void CommentsAwaitingApprovalShowToModeratorsAndAuthorsUntilApproved()
+        {
+            string page = "[|]moderated.aspx";
+            FrontEnd.Shell(@"var web = new SPSite(""{url}"").OpenWeb(); web.EnsureUser(""contoso\\mod"");
+                web.Properties[""RatingValidationAreas""] = ""pages""; web.Properties[""RatingModerators""] = ""contoso\\mod""; web.Properties.Update();");
+            try
+            {
+                Call("setvote/" + PageRatingList + "/5/" + page + "/Awaiting", Ann);
+                string comments = "getcomments/" + PageRatingList + "/" + page + "/x.gif";
+                Assert.Equal("[]", Call(comments, Joe).Body);
+                Assert.Contains("CommentNotApproved\\\">« Awaiting »", Call(comments, Ann).Body);
+                Assert.Contains("CommentNotApproved\\\">« Awaiting »", Call(comments, Mod).Body);
+                string id = Regex.Match(Call("getaverage/" + PageRatingList + "/" + page, Joe).Body, "\"(\\d+)\"\\]").Groups[1].Value;
+                Assert.Equal(HttpStatusCode.InternalServerError, Call("approvecomment/" + PageRatingList + "/contoso[[[]]]ann/" + id, Joe).Status);
+                Assert.Equal(HttpStatusCode.OK, Call("approvecomment/" + PageRatingList + "/contoso[[[]]]ann/" + id, Mod).Status);
+                Assert.Contains("prcomment\\\">« Awaiting »", Call(comments, Joe).Body);
+            }
+            finally
+            {
+                FrontEnd.Shell(@"var web = new SPSite(""{url}"").OpenWeb(); web.Properties[""RatingValidationAreas""] = """"; web.Properties.Update();");
+            }
+        }
+
+        [Fact]
+        public void ThePageRatingWrapperAndTheRatingControlShowTheirRatings()
+        {
+            string list = FrontEnd.Shell(@"var web = new SPSite(""{url}"").OpenWeb();
+                web.RootFolder.Files.Add(""ratedpage.aspx"", System.Text.Encoding.UTF8.GetBytes(""<%@ Page Language=\""C#\"" MasterPageFile=\""~masterurl/default.master\"" Inherits=\""Microsoft.SharePoint.WebPartPages.WebPartPage\"" %>""
+                    + ""<%@ Register Tagprefix=\""Rating\"" Namespace=\""RenleDor.WebControls\"" Assembly=\""RenleDor.SPRating\"" %>""
+                    + ""<asp:Content ContentPlaceHolderId=\""PlaceHolderMain\"" runat=\""server\""><Rating:PageRatingWrapper runat=\""server\"" /><Rating:RatingWebControl runat=\""server\"" /></asp:Content>""));
+                var list = web.Lists[web.Lists.Add(""Rated Discussion"", """", SPListTemplateType.DiscussionBoard)];
+                list.Fields.Add(web.Site.RootWeb.Fields[new Guid(""3432A932-642A-4ba1-B6F2-884316712535"")]);
+                list.Fields.Add(web.Site.RootWeb.Fields[new Guid(""B09C56CD-E2A8-4cc9-940C-2B5DE0CFE3CB"")]);
+                var thread = list.Items.Add(list.RootFolder.Url, SPFileSystemObjectType.Folder, ""Thread""); thread[""Title""] = ""Thread""; thread.Update();
+                list.ID");
+            string page = "/ratedpage.aspx?RootFolder=%2FLists%2FRated%20Discussion%2FThread";
+            string body = FrontEnd.Get(page, Joe).Body;
+            Assert.Contains("href=\"/_layouts/RenleDor.SPRating/star_rating.css\"", body);
+            Assert.Contains("function SetVote(UserName,ListUrl,Vote)", body);
+            Assert.Contains("title=\"0 Vote\"><ul name=\"HighLightAnchor\" class=\"star-rating\"><li id=\"HighLight_CurrentRatingPage\" class=\"current-rating\" style=\"width:0px;\">", body);
+            Assert.Contains("onclick=\"SetVote('','Lists/PageRating/AllItems.aspx',4);\"", body);
+            Assert.Contains("No Rating <a href=\"javascript:window.location= '" + FrontEnd.Url + ItemRating + "?id=1&List=" + list + "&Source=' + window.location\">+Add your own</a>", body);
+            Call("setvote/" + PageRatingList + "/4/[|]ratedpage.aspx/[-3]", Joe);
+            Rate(ItemRating + "?List=" + list + "&id=1", Joe, "4", "");
+            body = FrontEnd.Get(page, Joe).Body;
+            Assert.Contains("title=\"1 Vote\"", body);
+            Assert.Contains("style=\"width:120px;\"", body);
+            Assert.Contains("<img border='0' src='/_layouts/images/RenleDor.SPRating/rating_4.gif'/>", body);
+            Assert.Contains(ItemReport + "?id=1&List=" + list, body);
+            Assert.Contains("alert('Non-Authenticated Users are not allowed to view ratings.", FrontEnd.Get(page).Body);
+        }
+
+        [Fact]
+        public void AnUnapprovedCommentGetsAValidationTaskForTheModerators()
+        {
+            using (SPSite site = Farm.NewSite())
+            {
+                SPWeb web = site.RootWeb;
+                web.EnsureUser(Mod);
+                ModeratorHelper moderators = new ModeratorHelper(web);
+                moderators.AddModerators(Mod);
+                moderators.AddApprovalTaskListID(web.Lists["Tasks"].ID.ToString());
+                using (UserVoteXmlHandler handler = new UserVoteXmlHandler())
+                {
+                    List<UserVote> votes = handler.UnserializeUserVotes("");
+                    handler.SerializeUserVote(web.Url, "LIST", "7", votes, "CONTOSO\\Joe", "Joe", 3, "approved", true, web);
+                    Assert.Equal(0, web.Lists["Tasks"].ItemCount);
+                    string stored = handler.SerializeUserVote(web.Url, "LIST", "7", votes, Joe, "Joe", 1, "to check", false, web);
+                    Assert.Single(handler.UnserializeUserVotes(stored));
+                    Assert.Equal(1.0, handler.GetVoteAverage(votes));
+                }
+                SPListItem task = web.Lists["Tasks"].Items[0];
+                Assert.Equal("Joe Rating Comment Validation", task["Title"]);
+                Assert.Contains(web.Url + "/_layouts/RenleDor.SPRating/ItemReport.aspx?Id=7&amp;List=LIST&amp;IsDlg=1", (string)task["Body"]);
+                Assert.Contains("contoso\\mod", task["AssignedTo"].ToString());
+            }
+        }
+    }
+}
