@@ -47,7 +47,7 @@ namespace Microsoft.SharePoint.ApplicationRuntime
             if (path.EndsWith("/") && !File.Exists(Request.PhysicalPath))
             {
                 SPSiteData site = SPSite.FindSite(url.GetLeftPart(UriPartial.Path));
-                if (site != null) Response.Redirect(path + new SPSite(site, null).OpenWeb().RootFolder.WelcomePage);
+                if (site != null) Response.Redirect(path + new SPSite(url.GetLeftPart(UriPartial.Path)).OpenWeb().RootFolder.WelcomePage);
                 return;
             }
             string resolved = SPVirtualPathProvider.ResolvePhysical(path);
@@ -150,7 +150,7 @@ namespace Microsoft.SharePoint.ApplicationRuntime
             string url = context.Request.Url.GetLeftPart(UriPartial.Authority) + VirtualPathUtility.ToAbsolute(virtualPath);
             SPSiteData site = SPSite.FindSite(url);
             if (site == null) return null;
-            SPFile file = new SPSite(site, SPSecurity.SystemLogin).OpenWeb().GetFile(url);
+            SPFile file = new SPSite(url, new SPUserToken(SPSecurity.SystemLogin)).OpenWeb().GetFile(url);
             return file.Exists ? file : null;
         }
 

@@ -174,6 +174,9 @@ namespace Microsoft.SharePoint
             return string.Compare(actual, expected, StringComparison.OrdinalIgnoreCase);
         }
 
+        /// <summary>The fields whose site data value is a lookup: "ID;#" and the path without its first slash.</summary>
+        private static readonly string[] FileFields = { "FileRef", "FileDirRef", "FileLeafRef" };
+
         /// <summary>Runs a site data query over the lists of the web (and its subwebs, as Webs asks).</summary>
         internal static DataTable RunSiteData(SPWeb web, SPSiteDataQuery query)
         {
@@ -219,6 +222,7 @@ namespace Microsoft.SharePoint
                             if (value == null && list.Fields.TryFind(name) == null && !string.Equals((string)field.Attribute("Nullable"), "TRUE", StringComparison.OrdinalIgnoreCase))
                                 complete = false;
                             row[name] = value == null ? "" : (value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss") : value.ToString());
+                            if (value != null && Array.IndexOf(FileFields, name) >= 0) row[name] = data.Id + ";#" + value.ToString().TrimStart('/');
                         }
                         if (complete) table.Rows.Add(row);
                         if (query.RowLimit > 0 && table.Rows.Count >= query.RowLimit) return table;

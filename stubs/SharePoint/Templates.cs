@@ -156,11 +156,20 @@ namespace Microsoft.SharePoint
                 case "BLOG":
                     web.Data.WebTemplateId = 9;
                     AddPage(web, "default.aspx", "default.aspx");
-                    Create(web, "Posts", "", null, 301);
+                    SPList posts = Create(web, "Posts", "", null, 301);
                     Create(web, "Comments", "", null, 302);
                     Create(web, "Categories", "", null, 303);
                     foreach (string page in new[] { "Lists/Posts/Post.aspx", "Lists/Posts/Date.aspx", "Lists/Categories/Category.aspx" })
                         web.Data.Files[page] = new SPFileData { Url = page, List = web.Data.Lists.First(l => page.StartsWith(l.RootUrl + "/")), SetupPath = Path.Combine(SPUtility.GetGenericSetupPath("TEMPLATE\\Pages"), "AllItems.aspx") };
+                    // each blog page shows the posts in an XsltListViewWebPart, with a hidden view of its own
+                    foreach (string page in new[] { "default.aspx", "Lists/Posts/Post.aspx", "Lists/Posts/Date.aspx", "Lists/Categories/Category.aspx" })
+                    {
+                        SPView view = new SPView(posts.Data, "", page) { Hidden = true };
+                        foreach (string field in new[] { "LinkTitle", "Body", "PublishedDate" }) view.ViewFields.Add(field);
+                        posts.Data.Views.Add(view);
+                        web.GetFile(page).GetLimitedWebPartManager(System.Web.UI.WebControls.WebParts.PersonalizationScope.Shared).AddWebPart(
+                            new WebPartPages.XsltListViewWebPart { ListId = posts.ID, ViewGuid = view.ID.ToString("B").ToUpperInvariant() }, "Left", 0);
+                    }
                     return;
             }
             XElement template = WebTemplates().FirstOrDefault(t => string.Equals((string)t.Attribute("Name"), parts[0], StringComparison.OrdinalIgnoreCase));

@@ -225,5 +225,167 @@ namespace BackEnd.Tests
                 Assert.Contains("contoso\\mod", task["AssignedTo"].ToString());
             }
         }
+
+        private const string Reports = "/_layouts/RenleDor.SPRating/", Admin = "contoso\\administrator";
+
+        /// <summary>A new web holding a rated list whose item 1 has 16 votes, and a PageRating list with one voted page; returns the list's id.</summary>
+        private static string RatedWeb(string web)
+        {
+            NewWeb(web.TrimStart('/'));
+            return FrontEnd.Shell(@"var web = new SPSite(""{url}" + web + @""").OpenWeb();
+                var list = web.Lists[web.Lists.Add(""Reviews"", """", SPListTemplateType.GenericList)];
+                var item = list.Items.Add(); item[""Title""] = ""Book"";
+                item[""ContentTypeId""] = list.ContentTypes.Add(web.Site.RootWeb.ContentTypes[new SPContentTypeId(""0x0100BC41BF680EF9457eBC4C556FB9BFD436"")]).Id.ToString();
+                var handler = new RenleDor.Helpers.UserVoteXmlHandler(); var votes = new List<RenleDor.Helpers.UserVote>(); string stored = null;
+                for (int i = 1; i <= 16; i++) stored = handler.SerializeUserVote("""", """", """", votes, ""contoso\\u"" + i, ""User "" + i, (uint)(i % 5 + 1), i == 1 ? ""First!"" : """", true, null);
+                item[""RateStorage""] = stored; item[""RateValue""] = ""(3)- 16 Vote""; item.Update();
+                RenleDor.Helpers.PageRatingHelper.CreateList(web, null);
+                var page = web.Lists[""PageRating""].Items.Add(); page[""Title""] = ""/reports/home.aspx""; page[""RateStorage""] = handler.SerializeUserVote("""", """", """", new RenleDor.Helpers.UserVote(""contoso\\joe"", ""Joe"", 4, ""Nice page"", true), null);
+                page[""RateValue""] = ""(4)- 1 Vote""; page.Update();
+                list.ID");
+        }
+
+        private static int Votes(string body) { return Regex.Matches(body, "<td>\\(contoso\\\\u\\d+\\)-User \\d+</td>").Count; }
+
+        [Fact]
+        public void TheRatingReportsShowTheVotesOfTheirScopeFifteenToAPageAndExportThem()
+        {
+            string web = "/reports", list = RatedWeb(web);
+            string body = FrontEnd.Get(web + Reports + "WebRatingReport.aspx", Admin).Body;
+            Assert.Equal(15, Votes(body));
+            Assert.Contains("<td>Reviews</td><td>Book</td><td>(contoso\\u1)-User 1</td>", body);
+            Assert.Contains("<td>Low</td><td>First!</td>", body);
+            Assert.Contains("Page$2", body);
+            Assert.Contains("<td>reports/Lists/Reviews</td><td>Book</td><td>(contoso\\u2)-User 2</td>", FrontEnd.Get(Reports + "SiteRatingReport.aspx", Admin).Body);
+            Assert.Contains("<td>/reports/home.aspx</td><td>(contoso\\joe)-Joe</td>", FrontEnd.Get(web + Reports + "PageRatingReport.aspx", Joe).Body);
+            string path = web + Reports + "ListRatingReport.aspx?List=" + list;
+            FrontEnd.Reply report = FrontEnd.Get(path, Admin);
+            Assert.Equal(15, Votes(report.Body));
+            string next = Regex.Match(report.Body, "__doPostBack\\(&#39;([^&]+RatingReportCtrl)&#39;,&#39;Page\\$2").Groups[1].Value;
+            Assert.Equal(1, Votes(FrontEnd.PostBack(path, report, new Dictionary<string, string> { { "__EVENTTARGET", next }, { "__EVENTARGUMENT", "Page$2" } }, Admin).Body));
+            string export = Regex.Match(report.Body, "__doPostBack\\(&#39;([^&]+)&#39;,&#39;&#39;\\)\"><img src=\"/_layouts/images/TABGEN.gif\"").Groups[1].Value;
+            FrontEnd.Reply csv = FrontEnd.PostBack(path, report, new Dictionary<string, string> { { "__EVENTTARGET", export }, { "__EVENTARGUMENT", "" } }, Admin);
+            Assert.Equal("attachment; filename=Ratings.csv", csv.ContentDisposition);
+            string[] rows = csv.Body.Trim().Split('\n');
+            Assert.Equal(16, rows.Length);
+            Assert.StartsWith(FrontEnd.Url + "/reports/Lists/Reviews/1_.000;(contoso\\u1)-User 1;", rows[0]);
+            Assert.EndsWith(";Low;First!;", rows[0].TrimEnd());
+        }
+
+        [Fact]
+        public void TheReportsRefuseUsersWithoutTheirRightAndTellWhyAListHasNone()
+        {
+            string web = "/privatereports";
+            NewWeb(web.TrimStart('/'));
+            string[] lists = FrontEnd.Shell(@"var web = new SPSite(""{url}" + web + @""").OpenWeb(); web.BreakRoleInheritance(false);
+                Console.Write(web.Lists[""Announcements""].ID + "" "" + web.Lists[""Team Discussion""].ID);").Split(' ');
+            foreach (string page in new[] { "WebRatingReport.aspx", "SiteRatingReport.aspx", "ListRatingReport.aspx?List=" + lists[0], "PageRatingReport.aspx" })
+            {
+                Assert.Equal(HttpStatusCode.Forbidden, FrontEnd.Get(web + Reports + page, Joe).Status);
+                Assert.Equal(HttpStatusCode.Unauthorized, FrontEnd.Get(web + Reports + page).Status);
+            }
+            Assert.Contains("ms-error\">This list holds no rated content type, so it has no rating report.</span>", FrontEnd.Get(web + Reports + "ListRatingReport.aspx?List=" + lists[0], Admin).Body);
+            Assert.Contains("ms-error\">A discussion board has no list rating report", FrontEnd.Get(web + Reports + "ListRatingReport.aspx?List=" + lists[1], Admin).Body);
+            Assert.Contains("ms-error\">No Ratings</span>", FrontEnd.Get(web + Reports + "PageRatingReport.aspx", Admin).Body);
+        }
+
+        [Fact]
+        public void TheRatingTemplateMakesARatedTeamSiteWithItsWelcomePage()
+        {
+            string lists = FrontEnd.Shell(@"var web = new SPSite(""{url}"").RootWeb.Webs.Add(""ratedsite"", ""Rated"", """", 1033, ""RENLEDORRATING#0"", false, false);
+                foreach (SPList list in web.Lists) Console.WriteLine(list.Title + ""|"" + string.Join("","", list.ContentTypes.Cast<SPContentType>().Select(c => c.Name))
+                    + ""|"" + string.Join("","", list.DefaultView.ViewFields.Cast<string>()) + ""|"" + list.ItemCount);");
+            Assert.Contains("Shared Documents|Folder,Document Rating|DocIcon,LinkFilename,Modified,Editor,RateValue,RateComments|0", lists);
+            Assert.Contains("Calendar|Folder,Event Rating|LinkTitle,RateValue,RateComments|0", lists);
+            Assert.Contains("Links|Folder,Link Rating|LinkTitle,RateValue,RateComments|0", lists);
+            Assert.Contains("Team Discussion|Discussion,Folder|LinkTitle|0", lists);
+            Assert.Contains("Site Pages|Wiki Page,Folder|DocIcon,LinkFilename,Modified,Editor|2", lists);
+            Assert.Equal("/ratedsite/SitePages/Welcome.aspx", new System.Uri(FrontEnd.Get("/ratedsite/", Joe).Location).AbsolutePath);
+            string body = FrontEnd.Get("/ratedsite/SitePages/Welcome.aspx", Joe).Body;
+            Assert.Contains("<span><span>Welcome to your rated site: rate its pages, documents, events and links.</span></span></h1></td><td><div class=\"ms-WPBody\"", body);
+            Assert.Contains("<h3 class=\"ms-WPTitle\">Rate This Page</h3>", body);
+            Assert.Contains("href=\"/_layouts/RenleDor.SPRating/medium_rating.css\"", body);
+            Assert.Contains("<h3 class=\"ms-WPTitle\">Shows Ratings At-A-Glance In Real-Time</h3>", body);
+        }
+
+        [Fact]
+        public void TheShowRatingsWebPartListsTheRatedItemsOfItsScopeBestFirst()
+        {
+            string web = "/showratings", list = RatedWeb(web);
+            string other = NewList(web, "Others", true);
+            FrontEnd.Shell(@"var web = new SPSite(""{url}" + web + @""").OpenWeb(); var item = web.Lists[new Guid(""" + other + @""")].GetItemById(1);
+                item[""RateValue""] = ""(5)- 1 Vote""; item.Update();
+                web.RootFolder.Files.Add(""glance.aspx"", web.GetFile(""default.aspx"").OpenBinary());
+                web.GetLimitedWebPartManager(""glance.aspx"", PersonalizationScope.Shared).AddWebPart(new RenleDor.WebParts.ShowRatingsWebPart { Title = ""Glance"", ShowSite = true }, ""Left"", 0);");
+            string body = FrontEnd.Get(web + "/glance.aspx", Joe).Body;
+            body = body.Substring(body.IndexOf("<h3 class=\"ms-WPTitle\">Glance</h3>"));
+            Assert.Contains("<th class=\"ms-vh2\">Web Title</th><th class=\"ms-vh2\">List/Library Name</th><th class=\"ms-vh2\">Title</th><th class=\"ms-vh2\">Score-Users</th>", body);
+            int best = body.IndexOf(">Others</a>"), next = body.IndexOf(">Reviews</a>");
+            Assert.True(best > 0 && next > best);
+            Assert.Contains("<a href=\"" + FrontEnd.Url + web + "/_layouts/RenleDor.SPRating/ItemReport.aspx?List=" + list + "&Id=1\">Book</a>", body);
+            Assert.Contains("<img border=\"0\" src=\"/_layouts/images/RenleDor.SPRating/rating_3.gif\"/></a> (3)- 16 Vote", body);
+            Assert.DoesNotContain("No Ratings", body);
+        }
+
+        [Fact]
+        public void ARatingColumnRendersWithTheRatingStylesheet()
+        {
+            FrontEnd.Shell(@"var web = new SPSite(""{url}"").OpenWeb(); var list = web.Lists[web.Lists.Add(""Scored"", """", SPListTemplateType.GenericList)];
+                list.Fields.Add(list.Fields.CreateNewField(""SPRatingField"", ""Score""));
+                var item = list.Items.Add(); item[""Title""] = ""A""; item[""Score""] = ""(4)- 1 Vote""; item.Update();");
+            string link = "<link rel=\"stylesheet\" type=\"text/css\" href=\"" + FrontEnd.Url + "/_layouts/RenleDor.SPRating/ministar_rating.css\"/>";
+            Assert.Contains(link, FrontEnd.Get("/Lists/Scored/NewForm.aspx", Joe).Body);
+            string shown = FrontEnd.Get("/Lists/Scored/DispForm.aspx?ID=1", Joe).Body;
+            Assert.Contains(link, shown);
+            Assert.Contains("(4)- 1 Vote", shown);
+        }
+
+        private static readonly System.Guid RatingFeature = new System.Guid("593ee132-558f-4bf9-82b9-f862fbd28e79");
+
+        [Fact]
+        public void BlogRatingRatesThePostsOfABlogOnly()
+        {
+            System.Guid blogRating = new System.Guid("693db622-9fa9-4aa1-b2ff-e54732d61652");
+            using (SPSite team = Farm.NewSite())
+            {
+                System.ApplicationException refused = Assert.Throws<System.ApplicationException>(() => team.RootWeb.Features.Add(blogRating));
+                Assert.Equal("Your site is either missing blog list templates or does not have the required components installed.", refused.Message);
+                Assert.Null(team.RootWeb.Features[blogRating]);
+            }
+            using (SPSite site = Farm.NewSite("BLOG#0"))
+            {
+                site.Features.Add(RatingFeature);
+                SPWeb blog = site.RootWeb;
+                blog.Features.Add(blogRating);
+                SPList posts = blog.Lists["Posts"];
+                Assert.True(posts.Fields.ContainsField("RateValue") && posts.Fields.ContainsField("RateStorage"));
+                foreach (string page in new[] { "default.aspx", "Lists/Posts/Post.aspx", "Lists/Posts/Date.aspx", "Lists/Categories/Category.aspx" })
+                {
+                    SPView view = posts.Views.Cast<SPView>().Single(v => v.Url == page);
+                    Assert.Contains("RateValue", view.ViewFields.Cast<string>());
+                    Assert.Equal("RenleDor_RatingBlog.xsl", view.XslLink);
+                }
+                Assert.Null(posts.DefaultView.XslLink);
+                blog.Features.Remove(blogRating);
+                Assert.False(posts.Fields.ContainsField("RateValue") || posts.Fields.ContainsField("RateStorage"));
+            }
+        }
+
+        [Fact]
+        public void DeactivatingPageRatingDeletesThePageRatingListOfEveryWeb()
+        {
+            System.Guid pageRating = new System.Guid("cddfe849-2593-40a2-bb38-42595cb1a2ca");
+            using (SPSite site = Farm.NewSite())
+            {
+                site.Features.Add(RatingFeature);
+                site.Features.Add(pageRating);
+                SPWeb sub = site.RootWeb.Webs.Add("sub", "Sub", "", 1033, "STS#0", false, false);
+                foreach (SPWeb web in new[] { site.RootWeb, sub }) Assert.True(PageRatingHelper.CreateList(web, null));
+                Assert.NotNull(sub.Lists.TryGetList("PageRating"));
+                site.Features.Remove(pageRating);
+                Assert.Null(site.RootWeb.Lists.TryGetList("PageRating"));
+                Assert.Null(sub.Lists.TryGetList("PageRating"));
+            }
+        }
     }
 }

@@ -148,7 +148,7 @@ namespace RenleDor.Provisioning
                 pageItem2.Update();
                 SPFolder root = Web.RootFolder;
                 //Define the new page as the new welcome page
-                root.WelcomePage = pageName;
+                root.WelcomePage = newWelcomePage.Url;
                 root.Update();
             }
             catch (Exception ex)
