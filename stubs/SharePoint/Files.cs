@@ -53,6 +53,18 @@ namespace Microsoft.SharePoint
         public SPFolderCollection SubFolders { get { return new SPFolderCollection(this); } }
         public SPFileCollection Files { get { return new SPFileCollection(this); } }
 
+        /// <summary>A URL relative to this folder, or server-relative or absolute, as a URL relative to the web.</summary>
+        internal string Resolve(string url)
+        {
+            return url.StartsWith("/") || url.StartsWith("http") ? _Web.ToWebRelative(url) : (_Url + "/" + url).Trim('/');
+        }
+
+        /// <summary>What of the URLs stands directly in this folder, in name order, opened.</summary>
+        internal List<T> Children<T>(IEnumerable<string> urls, Func<string, T> open)
+        {
+            return urls.Where(u => IsChild(u, _Url)).OrderBy(u => u).Select(open).ToList();
+        }
+
         internal static bool IsChild(string url, string parent)
         {
             string parentOf = url.Contains("/") ? url.Substring(0, url.LastIndexOf('/')) : "";
@@ -75,14 +87,7 @@ namespace Microsoft.SharePoint
         private readonly SPFolder _Folder;
         internal SPFolderCollection(SPFolder folder) { _Folder = folder; }
 
-        private List<SPFolder> Folders
-        {
-            get
-            {
-                return _Folder.ParentWeb.Data.Folders.Keys.Where(u => SPFolder.IsChild(u, _Folder.Url)).OrderBy(u => u)
-                    .Select(u => new SPFolder(_Folder.ParentWeb, u)).ToList();
-            }
-        }
+        private List<SPFolder> Folders { get { return _Folder.Children(_Folder.ParentWeb.Data.Folders.Keys, u => new SPFolder(_Folder.ParentWeb, u)); } }
 
         public int Count { get { return Folders.Count; } }
         public SPFolder this[int index] { get { return Folders[index]; } }
@@ -91,8 +96,7 @@ namespace Microsoft.SharePoint
         {
             get
             {
-                string url = urlOfFolder.Contains("/") && !urlOfFolder.StartsWith(_Folder.Url) ? _Folder.ParentWeb.ToWebRelative(urlOfFolder) : (_Folder.Url + "/" + urlOfFolder).Trim('/');
-                SPFolder folder = new SPFolder(_Folder.ParentWeb, url);
+                SPFolder folder = new SPFolder(_Folder.ParentWeb, _Folder.Resolve(urlOfFolder));
                 if (!folder.Exists) throw new ArgumentException("Value does not fall within the expected range.");
                 return folder;
             }
@@ -101,7 +105,7 @@ namespace Microsoft.SharePoint
         /// <summary>Adds a folder; in a list it is a folder item.</summary>
         public SPFolder Add(string strUrl)
         {
-            string url = strUrl.StartsWith("/") || strUrl.StartsWith("http") ? _Folder.ParentWeb.ToWebRelative(strUrl) : (_Folder.Url + "/" + strUrl).Trim('/');
+            string url = _Folder.Resolve(strUrl);
             SPFolder existing = new SPFolder(_Folder.ParentWeb, url);
             if (existing.Exists) return existing;
             SPList list = _Folder.List;
@@ -206,14 +210,7 @@ namespace Microsoft.SharePoint
         private readonly SPFolder _Folder;
         internal SPFileCollection(SPFolder folder) { _Folder = folder; }
 
-        private List<SPFile> Files
-        {
-            get
-            {
-                return _Folder.ParentWeb.Data.Files.Keys.Where(u => SPFolder.IsChild(u, _Folder.Url)).OrderBy(u => u)
-                    .Select(u => new SPFile(_Folder.ParentWeb, u)).ToList();
-            }
-        }
+        private List<SPFile> Files { get { return _Folder.Children(_Folder.ParentWeb.Data.Files.Keys, u => new SPFile(_Folder.ParentWeb, u)); } }
 
         public int Count { get { return Files.Count; } }
         public SPFile this[int index] { get { return Files[index]; } }
@@ -222,16 +219,12 @@ namespace Microsoft.SharePoint
         {
             get
             {
-                SPFile file = new SPFile(_Folder.ParentWeb, Resolve(urlOfFile));
+                SPFile file = new SPFile(_Folder.ParentWeb, _Folder.Resolve(urlOfFile));
                 if (!file.Exists) throw new ArgumentException("Value does not fall within the expected range.");
                 return file;
             }
         }
 
-        private string Resolve(string url)
-        {
-            return url.StartsWith("/") || url.StartsWith("http") ? _Folder.ParentWeb.ToWebRelative(url) : (_Folder.Url + "/" + url).Trim('/');
-        }
 
         public SPFile Add(string urlOfFile, byte[] file) { return Add(urlOfFile, file, false); }
         public SPFile Add(string urlOfFile, Stream file, bool overwrite) { return Add(urlOfFile, ReadAll(file), overwrite); }
@@ -240,7 +233,7 @@ namespace Microsoft.SharePoint
         /// <summary>Adds (or replaces) a file; in a list it raises the item events with the file's size as vti_filesize.</summary>
         public SPFile Add(string urlOfFile, byte[] file, bool overwrite)
         {
-            string url = Resolve(urlOfFile);
+            string url = _Folder.Resolve(urlOfFile);
             SPFile existing = new SPFile(_Folder.ParentWeb, url);
             if (existing.Exists)
             {

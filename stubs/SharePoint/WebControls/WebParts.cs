@@ -91,10 +91,15 @@ namespace Microsoft.SharePoint.WebPartPages
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
+            foreach (WebPart part in PartsOf(ID)) Controls.Add(part);
+        }
+
+        /// <summary>The web parts the requested page holds in the zone, in their order.</summary>
+        internal static List<WebPart> PartsOf(string zoneId)
+        {
             SPFile file = SPContext.Current.File;
-            if (!file.Exists) return;
-            foreach (SPWebPartData data in file.Data.WebParts.Where(p => p.ZoneId == ID).OrderBy(p => p.ZoneIndex).ToList())
-                Controls.Add(SPLimitedWebPartManager.Create(data));
+            if (!file.Exists) return new List<WebPart>();
+            return file.Data.WebParts.Where(p => p.ZoneId == zoneId).OrderBy(p => p.ZoneIndex).Select(SPLimitedWebPartManager.Create).ToList();
         }
 
         protected override void Render(HtmlTextWriter writer)
@@ -122,12 +127,9 @@ namespace Microsoft.SharePoint.WebPartPages
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
-            SPFile file = SPContext.Current.File;
-            if (!file.Exists) return;
-            foreach (SPWebPartData data in file.Data.WebParts.Where(p => p.ZoneId == "wpz"))
+            foreach (WebPart part in WebPartZone.PartsOf("wpz"))
             {
-                WebPart part = SPLimitedWebPartManager.Create(data);
-                _Parts[data.Id] = part;
+                _Parts[part.ID] = part;
                 Controls.Add(part);
             }
         }
