@@ -221,8 +221,8 @@ namespace Microsoft.SharePoint
                             object value = Value(item, name);
                             if (value == null && list.Fields.TryFind(name) == null && !string.Equals((string)field.Attribute("Nullable"), "TRUE", StringComparison.OrdinalIgnoreCase))
                                 complete = false;
-                            row[name] = value == null ? "" : (value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss") : value.ToString());
-                            if (value != null && Array.IndexOf(FileFields, name) >= 0) row[name] = data.Id + ";#" + value.ToString().TrimStart('/');
+                            row[name] = value == null ? "" : value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss")
+                                : Array.IndexOf(FileFields, name) >= 0 ? data.Id + ";#" + value.ToString().TrimStart('/') : value.ToString();
                         }
                         if (complete) table.Rows.Add(row);
                         if (query.RowLimit > 0 && table.Rows.Count >= query.RowLimit) return table;

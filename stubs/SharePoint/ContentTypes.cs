@@ -203,7 +203,7 @@ namespace Microsoft.SharePoint
         private readonly SPList _List;
         internal SPViewCollection(SPList list) { _List = list; }
 
-        private SPView Bind(SPView view) { if (view != null) view.Web = _List.ParentWeb; return view; }
+        internal SPView Bind(SPView view) { if (view != null) view.Web = _List.ParentWeb; return view; }
 
         public int Count { get { return _List.Data.Views.Count; } }
         public SPView this[int index] { get { return Bind(_List.Data.Views[index]); } }

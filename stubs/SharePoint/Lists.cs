@@ -103,7 +103,7 @@ namespace Microsoft.SharePoint
         public SPFolder RootFolder { get { return new SPFolder(WebHandle, Data.RootUrl); } }
         public SPFieldCollection Fields { get { return new SPFieldCollection(Data.Fields, WebHandle, this); } }
         public SPViewCollection Views { get { return new SPViewCollection(this); } }
-        public SPView DefaultView { get { SPView view = Data.Views.FirstOrDefault(v => v.DefaultView) ?? Data.Views.FirstOrDefault(); if (view != null) view.Web = WebHandle; return view; } }
+        public SPView DefaultView { get { return Views.Bind(Data.Views.FirstOrDefault(v => v.DefaultView) ?? Data.Views.FirstOrDefault()); } }
         public string DefaultViewUrl { get { return DefaultView == null ? null : DefaultView.ServerRelativeUrl; } }
         public SPContentTypeCollection ContentTypes { get { return new SPContentTypeCollection(Data.ContentTypes, WebHandle, this); } }
         public SPEventReceiverDefinitionCollection EventReceivers { get { return new SPEventReceiverDefinitionCollection(Data.Receivers); } }
