@@ -270,7 +270,13 @@ namespace Microsoft.SharePoint
                 if (Computed.Contains(name, StringComparer.OrdinalIgnoreCase)) return ComputedValue(name);
                 return _Values[name];
             }
-            set { _Values[ResolveName(fieldName)] = value; }
+            set
+            {
+                string name = ResolveName(fieldName);
+                SPField field = _List.Fields.TryFind(name);
+                bool text = value != null && field != null && (field.Type == SPFieldType.Text || field.Type == SPFieldType.Note || field.Type == SPFieldType.Choice);
+                _Values[name] = text ? value.ToString() : value;
+            }
         }
 
         private string ResolveName(string fieldName)

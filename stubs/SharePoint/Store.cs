@@ -116,6 +116,10 @@ namespace Microsoft.SharePoint
 
     public class SPPropertyBag : StringDictionary
     {
-        public void Update() { }
+        public void Update()
+        {
+            foreach (string key in new ArrayList(Keys))
+                if (this[key] == null) Remove(key);
+        }
     }
 }

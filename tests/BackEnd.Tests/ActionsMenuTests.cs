@@ -63,18 +63,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void DeactivatingTheFeatureClearsTheWebsSettings()
+        public void DeactivatingTheFeatureClearsTheWebsSettingsAndASaveAfterReactivationIsKept()
         {
-            Guid feature = new Guid("3b7e2f50-9c1d-4a86-b0e4-6f25d8a1c974");
-            using (SPSite site = Farm.NewSite())
-            {
-                SPWeb web = site.RootWeb;
-                web.Features.Add(feature);
-                web.Properties["WebActionProperties"] = "<Lists><List Name=\"" + web.Lists["Tasks"].ID + "\" Columns=\"ViewRSS;\" /></Lists>";
-                web.Properties.Update();
-                web.Features.Remove(feature);
-                Assert.Null(site.OpenWeb().Properties["WebActionProperties"]);
-            }
+            string list = NewList("Again005"), path = Page + "?List=" + list + "&Source=%2FLists%2FAgain005%2FAllItems.aspx";
+            Save(path, "ctl00$PlaceHolderMain$Btn", new[] { "EditInGridButton", "ChangeOrder" });
+            Assert.Equal("True", FrontEnd.Shell(@"var web = new SPSite(""{url}"").OpenWeb(); var id = new Guid(""3b7e2f50-9c1d-4a86-b0e4-6f25d8a1c974"");
+                web.Features.Remove(id); Console.Write(new SPSite(""{url}"").OpenWeb().Properties[""WebActionProperties""] == null); web.Features.Add(id);
+                """""));
+            FrontEnd.Reply saved = Save(path, "ctl00$PlaceHolderMain$Btn", new[] { "ViewRSS" });
+            Assert.Equal("/Lists/Again005/AllItems.aspx", saved.Location);
+            string[] items = MenuItems(saved.Location);
+            Assert.DoesNotContain("ViewRSS", items);
+            Assert.Contains("ChangeOrder", items);
         }
     }
 }

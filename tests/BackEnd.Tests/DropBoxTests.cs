@@ -143,6 +143,8 @@ namespace BackEnd.Tests
                 Assert.Contains(",IsOwner=False,UserPath=/DropBox/e/contosojoe,CurrentUsage=0,MaxUsage=0,ConfidentialityLevel=" + visitor[1] + ",", initParams("contoso\\" + visitor[0]));
             Assert.Contains("System Account has an invalid login name", FrontEnd.Get("/dropbox.aspx?accountname=contoso%5Cjoe", "SHAREPOINT\\system").Body);
             Assert.Contains("Account not provided", FrontEnd.Get("/dropbox.aspx", "contoso\\joe").Body);
+            Shell(@"var joes = webAs(""contoso\\joe"").GetFolder(""DropBox/e/contosojoe""); joes.Files.Add(""a.txt"", new byte[300]); joes.Files.Add(""b.txt"", new byte[200]);");
+            Assert.Contains(",IsOwner=True,UserPath=/DropBox/e/contosojoe,CurrentUsage=500,", initParams("contoso\\joe"));
         }
 
         [Fact]
