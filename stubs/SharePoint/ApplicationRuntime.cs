@@ -3,7 +3,7 @@
 // credentials, answers an access denial with 401 or 403, and the virtual path provider that serves
 // the pages kept in webs and lists, _layouts under every web, file names in any case, and
 // SharePoint's page tokens (~masterurl, DynamicMasterPageFile, strong-named Assembly attributes); a
-// .svc's path info split off as IIS does, and its operations given their request's HttpContext as
+// .svc served under every web's _vti_bin, its path info split off as IIS does, and its operations given their request's HttpContext as
 // ASP.NET compatibility mode does (Mono's WCF runs them on another thread without it).
 using System;
 using System.Collections;
@@ -214,6 +214,20 @@ namespace Microsoft.SharePoint.ApplicationRuntime
     using System.ServiceModel.Configuration;
     using System.ServiceModel.Description;
     using System.ServiceModel.Dispatcher;
+
+    /// <summary>Serves a .svc under every web's _vti_bin (web.config handler for *.svc): Mono's own factory, given the file's physical path.</summary>
+    public class SPServiceHandlerFactory : IHttpHandlerFactory
+    {
+        private readonly IHttpHandlerFactory _Factory = (IHttpHandlerFactory)Activator.CreateInstance(typeof(ServiceHost).Assembly.GetType("System.ServiceModel.Channels.SvcHttpHandlerFactory"), true);
+
+        public IHttpHandler GetHandler(HttpContext context, string requestType, string url, string pathTranslated)
+        {
+            string resolved = SPVirtualPathProvider.ResolvePhysical(url);
+            return _Factory.GetHandler(context, requestType, url, resolved == null ? pathTranslated : HostingEnvironment.MapPath(resolved));
+        }
+
+        public void ReleaseHandler(IHttpHandler handler) { _Factory.ReleaseHandler(handler); }
+    }
 
     /// <summary>
     /// The endpoint behaviour (web.config behaviour extension "spContext") that gives each operation of a service an

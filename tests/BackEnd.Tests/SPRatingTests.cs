@@ -51,7 +51,7 @@ namespace BackEnd.Tests
             return FrontEnd.PostBack(page, FrontEnd.Get(page, user), values, user);
         }
 
-        private static FrontEnd.Reply Call(string operation, string user) { return FrontEnd.Get(Service + operation, user); }
+        private static FrontEnd.Reply Call(string operation, string user, string web = "") { return FrontEnd.Get(web + Service + operation, user); }
 
         [Fact]
         public void RatingAnItemKeepsOneVotePerUserAndTheirAverage()
@@ -132,19 +132,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void TheRatingServiceKeepsThePagesVotesAndComments()
+        public void TheRatingServiceKeepsThePagesVotesAndCommentsInItsWeb()
         {
-            string page = "[|]service.aspx";
-            Assert.Equal("[\"0\",\"0\",\"\"]", Call("getaverage/" + PageRatingList + "/" + page, Joe).Body);
-            Assert.Equal("{\"RatingAverage\":4,\"RatingCount\":1}", Call("setvote/" + PageRatingList + "/4/" + page + "/Fine%20page", Joe).Body);
-            Assert.Equal("{\"RatingAverage\":3,\"RatingCount\":2}", Call("setvote/" + PageRatingList + "/2/" + page + "/[-3]", Ann).Body);
-            Assert.Matches("^\\[\"3\",\"2\",\"\\d+\"\\]$", Call("getaverage/" + PageRatingList + "/" + page, Ann).Body);
-            Assert.Equal("True", FrontEnd.Shell(@"new SPSite(""{url}"").OpenWeb().Lists[""PageRating""].Hidden"));
-            Assert.Contains("« Fine page » <i>by contoso\\\\joe<\\/i>|", Call("getcomments/" + PageRatingList + "/" + page + "/x.gif", Ann).Body);
-            Assert.Equal(HttpStatusCode.InternalServerError, Call("deletecomment/" + PageRatingList + "/contoso[[[]]]joe/" + page, Ann).Status);
-            Assert.Equal(HttpStatusCode.OK, Call("deletecomment/" + PageRatingList + "/contoso[[[]]]joe/" + page, Joe).Status);
-            Assert.Equal("[]", Call("getcomments/" + PageRatingList + "/" + page + "/x.gif", Joe).Body);
-            Assert.Equal(HttpStatusCode.InternalServerError, Call("setvoteanon/max]^]example.com/" + PageRatingList + "/5/" + page + "/[-3]", null).Status);
+            string web = NewWeb("ratingservice"), page = "[|]ratingservice[|]service.aspx";
+            Assert.Equal("[\"0\",\"0\",\"\"]", Call("getaverage/" + PageRatingList + "/" + page, Joe, web).Body);
+            Assert.Equal("{\"RatingAverage\":4,\"RatingCount\":1}", Call("setvote/" + PageRatingList + "/4/" + page + "/Fine%20page", Joe, web).Body);
+            Assert.Equal("{\"RatingAverage\":3,\"RatingCount\":2}", Call("setvote/" + PageRatingList + "/2/" + page + "/[-3]", Ann, web).Body);
+            Assert.Matches("^\\[\"3\",\"2\",\"\\d+\"\\]$", Call("getaverage/" + PageRatingList + "/" + page, Ann, web).Body);
+            Assert.Equal("True", FrontEnd.Shell(@"new SPSite(""{url}" + web + @""").OpenWeb().Lists[""PageRating""].Hidden"));
+            Assert.Contains("« Fine page » <i>by contoso\\\\joe<\\/i>|", Call("getcomments/" + PageRatingList + "/" + page + "/x.gif", Ann, web).Body);
+            Assert.Equal(HttpStatusCode.InternalServerError, Call("deletecomment/" + PageRatingList + "/contoso[[[]]]joe/" + page, Ann, web).Status);
+            Assert.Equal(HttpStatusCode.OK, Call("deletecomment/" + PageRatingList + "/contoso[[[]]]joe/" + page, Joe, web).Status);
+            Assert.Equal("[]", Call("getcomments/" + PageRatingList + "/" + page + "/x.gif", Joe, web).Body);
+            Assert.Equal("{\"RatingAverage\":3,\"RatingCount\":2}", Call("setvote/" + PageRatingList + "/0/" + page + "/Saved%20with%20the%20icon", Joe, web).Body);
+            Assert.Equal("{\"RatingAverage\":3,\"RatingCount\":2}", Call("setvote/" + PageRatingList + "/0/" + page + "/Not%20rated", Mod, web).Body);
+            Assert.Contains("« Saved with the icon » <i>by contoso\\\\joe<\\/i>|", Call("getcomments/" + PageRatingList + "/" + page + "/x.gif", Joe, web).Body);
+            Assert.Equal(HttpStatusCode.InternalServerError, Call("setvoteanon/max]^]example.com/" + PageRatingList + "/5/" + page + "/[-3]", null, web).Status);
         }
 
         [Fact]
@@ -162,8 +165,11 @@ namespace BackEnd.Tests
                 Assert.Contains("CommentNotApproved\\\">« Awaiting »", Call(comments, Mod).Body);
                 string id = Regex.Match(Call("getaverage/" + PageRatingList + "/" + page, Joe).Body, "\"(\\d+)\"\\]").Groups[1].Value;
                 Assert.Equal(HttpStatusCode.InternalServerError, Call("approvecomment/" + PageRatingList + "/contoso[[[]]]ann/" + id, Joe).Status);
+                System.Func<string> voteDate = () => Regex.Match(FrontEnd.Shell(@"new SPSite(""{url}"").OpenWeb().Lists[""PageRating""].GetItemById(" + id + @")[""RateStorage""]"), "<VoteDate>(.*)</VoteDate>").Value;
+                string voted = voteDate();
                 Assert.Equal(HttpStatusCode.OK, Call("approvecomment/" + PageRatingList + "/contoso[[[]]]ann/" + id, Mod).Status);
                 Assert.Contains("prcomment\\\">« Awaiting »", Call(comments, Joe).Body);
+                Assert.Equal(voted, voteDate());
             }
             finally
             {
@@ -305,6 +311,7 @@ namespace BackEnd.Tests
             Assert.Contains("<span><span>Welcome to your rated site: rate its pages, documents, events and links.</span></span></h1></td><td><div class=\"ms-WPBody\"", body);
             Assert.Contains("<h3 class=\"ms-WPTitle\">Rate This Page</h3>", body);
             Assert.Contains("href=\"/_layouts/RenleDor.SPRating/medium_rating.css\"", body);
+            Assert.Contains("indexOf('There are no comments on this page yet.')", body);
             Assert.Contains("<h3 class=\"ms-WPTitle\">Shows Ratings At-A-Glance In Real-Time</h3>", body);
         }
 
@@ -359,7 +366,8 @@ namespace BackEnd.Tests
                 blog.Features.Add(blogRating);
                 SPList posts = blog.Lists["Posts"];
                 Assert.True(posts.Fields.ContainsField("RateValue") && posts.Fields.ContainsField("RateStorage"));
-                foreach (string page in new[] { "default.aspx", "Lists/Posts/Post.aspx", "Lists/Posts/Date.aspx", "Lists/Categories/Category.aspx" })
+                string[] pages = { "default.aspx", "Lists/Posts/Post.aspx", "Lists/Posts/Date.aspx", "Lists/Categories/Category.aspx" };
+                foreach (string page in pages)
                 {
                     SPView view = posts.Views.Cast<SPView>().Single(v => v.Url == page);
                     Assert.Contains("RateValue", view.ViewFields.Cast<string>());
@@ -368,6 +376,11 @@ namespace BackEnd.Tests
                 Assert.Null(posts.DefaultView.XslLink);
                 blog.Features.Remove(blogRating);
                 Assert.False(posts.Fields.ContainsField("RateValue") || posts.Fields.ContainsField("RateStorage"));
+                foreach (SPView view in blog.Lists["Posts"].Views.Cast<SPView>().Where(v => pages.Contains(v.Url)))
+                {
+                    Assert.DoesNotContain("RateValue", view.ViewFields.Cast<string>());
+                    Assert.Equal("blog.xsl", view.XslLink);
+                }
             }
         }
 

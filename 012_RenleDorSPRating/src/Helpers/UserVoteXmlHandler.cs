@@ -33,7 +33,8 @@ namespace RenleDor.Helpers
 
         /// <summary>
         /// Adds the vote of the login to the current votes, or replaces the one it gave before, and serializes them.
-        /// A comment waiting for approval gets its validation task when a web is given.
+        /// When a web is given (the user votes), the vote gets the date of now and a comment waiting for approval its validation task;
+        /// moderation gives none and keeps the vote's date.
         /// </summary>
         /// <returns>The value of the RateStorage field</returns>
         public string SerializeUserVote(string WebUrl, string ListId, string ItemId, List<UserVote> CurrentVoteList,
@@ -55,7 +56,8 @@ namespace RenleDor.Helpers
                 NewVote.Vote = Vote;
                 NewVote.Comment = Comment;
                 NewVote.CommentApproved = CommentApproved;
-                NewVote.VoteDate = DateTime.Now;
+                if (Web != null)
+                    NewVote.VoteDate = DateTime.Now;
             }
 
             if (!CommentApproved && !string.IsNullOrEmpty(Comment) && Web != null)

@@ -88,12 +88,16 @@ namespace RenleDor.WebServices
                             {
                                 object StoredVotes = PageItem[RatingConstants.RateStorageInternaName];
                                 List<UserVote> Votes = VoteHandler.UnserializeUserVotes(StoredVotes == null ? null : StoredVotes.ToString());
+                                //Vote 0 is a comment without a rating: the user's earlier vote stays
+                                UserVote Previous = Votes.Find(delegate(UserVote Existing) { return string.Equals(Existing.LoginName, LoginName, StringComparison.OrdinalIgnoreCase); });
+                                if (Vote == 0 && Previous != null)
+                                    Vote = Previous.Vote;
 
                                 PageItem[RatingConstants.RateStorageInternaName] = VoteHandler.SerializeUserVote(new Uri(new Uri(WebUrl), Page).AbsoluteUri, null, null,
                                     Votes, LoginName, FullName, Vote, CommentText, CommentApproved, Web);
 
-                                Stats.RatingAverage = (int)VoteHandler.GetVoteAverage(Votes);
-                                Stats.RatingCount = Votes.Count;
+                                Stats.RatingAverage = (int)VoteHandler.GetVoteAverage(Rated(Votes));
+                                Stats.RatingCount = Rated(Votes).Count;
                                 PageItem[RatingConstants.RateValueInternalName] = string.Format("({0})- {1} {2}", Stats.RatingAverage, Stats.RatingCount,
                                     RatingMessages.GetTranslatedMessage(RatingConstants.Vote, Web.Language));
                             }
@@ -196,8 +200,8 @@ namespace RenleDor.WebServices
             {
                 using (UserVoteXmlHandler VoteHandler = new UserVoteXmlHandler())
                 {
-                    Result[0] = ((int)VoteHandler.GetVoteAverage(Votes)).ToString();
-                    Result[1] = Votes.Count.ToString();
+                    Result[0] = ((int)VoteHandler.GetVoteAverage(Rated(Votes))).ToString();
+                    Result[1] = Rated(Votes).Count.ToString();
                 }
             }
             return Result;
@@ -238,6 +242,14 @@ namespace RenleDor.WebServices
                     RatingMessages.GetTranslatedMessage(RatingConstants.By, CurrentWeb.Language), SPHttpUtility.HtmlEncode(Vote.FullName), DeleteLink));
             }
             return Comments;
+        }
+
+        /// <summary>
+        /// The votes that rate the page: a comment saved without a rating (vote 0) is not counted
+        /// </summary>
+        private static List<UserVote> Rated(List<UserVote> Votes)
+        {
+            return Votes.FindAll(delegate(UserVote Vote) { return Vote.Vote > 0; });
         }
 
         /// <summary>

@@ -53,6 +53,10 @@ namespace RenleDor.SPRating.Features.Blog_Rating
             CurrentWeb = properties.Feature.Parent as SPWeb;
             
             GetAndAdjustPostList();
+            UpdateView("default.aspx");
+            UpdateView("Lists/Posts/Post.aspx");
+            UpdateView("Lists/Posts/Date.aspx");
+            UpdateView("Lists/Categories/Category.aspx");
         }
 
          #region Synchronous area
