@@ -593,6 +593,7 @@ namespace PictureGallery
             SelectedImage.ImageOpened += new EventHandler<RoutedEventArgs>(SelectedImage_ImageOpened);
             NextBtn.MouseLeftButtonDown +=new MouseButtonEventHandler(NextBtn_MouseLeftButtonDown);
             PrevBtn.MouseLeftButtonDown += new MouseButtonEventHandler(PrevBtn_MouseLeftButtonDown);
+            ReaderMode.Checked += new RoutedEventHandler(ReaderRadioButton_Checked);
 
             for (int itemIdx = 0; itemIdx < MaxPageSize; itemIdx++)
             {
