@@ -3,8 +3,9 @@
 // credentials, answers an access denial with 401 or 403, and the virtual path provider that serves
 // the pages kept in webs and lists, _layouts under every web, file names in any case, and
 // SharePoint's page tokens (~masterurl, DynamicMasterPageFile, strong-named Assembly attributes); a
-// .svc served under every web's _vti_bin, its path info split off as IIS does, and its operations given their request's HttpContext as
-// ASP.NET compatibility mode does (Mono's WCF runs them on another thread without it).
+// .svc served under every web's _vti_bin, its path info split off as IIS does, and its operations
+// given their request's HttpContext as ASP.NET compatibility mode does (Mono's WCF runs them on
+// another thread without it).
 using System;
 using System.Collections;
 using System.IO;

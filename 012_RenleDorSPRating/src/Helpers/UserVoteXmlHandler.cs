@@ -40,10 +40,7 @@ namespace RenleDor.Helpers
         public string SerializeUserVote(string WebUrl, string ListId, string ItemId, List<UserVote> CurrentVoteList,
             string LoginName, string FullName, uint Vote, string Comment, bool CommentApproved, SPWeb Web)
         {
-            UserVote NewVote = CurrentVoteList.Find(delegate(UserVote Existing)
-            {
-                return string.Equals(Existing.LoginName, LoginName, StringComparison.OrdinalIgnoreCase);
-            });
+            UserVote NewVote = FindUserVote(CurrentVoteList, LoginName);
 
             if (NewVote == null)
             {
@@ -68,6 +65,17 @@ namespace RenleDor.Helpers
                 VoteSerializer.Serialize(Writer, CurrentVoteList);
                 return Writer.ToString();
             }
+        }
+
+        /// <summary>
+        /// The vote the login gave, null when it gave none
+        /// </summary>
+        public UserVote FindUserVote(List<UserVote> Votes, string LoginName)
+        {
+            return Votes.Find(delegate(UserVote Existing)
+            {
+                return string.Equals(Existing.LoginName, LoginName, StringComparison.OrdinalIgnoreCase);
+            });
         }
 
         /// <summary>

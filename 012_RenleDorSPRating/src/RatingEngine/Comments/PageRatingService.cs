@@ -89,15 +89,16 @@ namespace RenleDor.WebServices
                                 object StoredVotes = PageItem[RatingConstants.RateStorageInternaName];
                                 List<UserVote> Votes = VoteHandler.UnserializeUserVotes(StoredVotes == null ? null : StoredVotes.ToString());
                                 //Vote 0 is a comment without a rating: the user's earlier vote stays
-                                UserVote Previous = Votes.Find(delegate(UserVote Existing) { return string.Equals(Existing.LoginName, LoginName, StringComparison.OrdinalIgnoreCase); });
+                                UserVote Previous = VoteHandler.FindUserVote(Votes, LoginName);
                                 if (Vote == 0 && Previous != null)
                                     Vote = Previous.Vote;
 
                                 PageItem[RatingConstants.RateStorageInternaName] = VoteHandler.SerializeUserVote(new Uri(new Uri(WebUrl), Page).AbsoluteUri, null, null,
                                     Votes, LoginName, FullName, Vote, CommentText, CommentApproved, Web);
 
-                                Stats.RatingAverage = (int)VoteHandler.GetVoteAverage(Rated(Votes));
-                                Stats.RatingCount = Rated(Votes).Count;
+                                List<UserVote> RatedVotes = Rated(Votes);
+                                Stats.RatingAverage = (int)VoteHandler.GetVoteAverage(RatedVotes);
+                                Stats.RatingCount = RatedVotes.Count;
                                 PageItem[RatingConstants.RateValueInternalName] = string.Format("({0})- {1} {2}", Stats.RatingAverage, Stats.RatingCount,
                                     RatingMessages.GetTranslatedMessage(RatingConstants.Vote, Web.Language));
                             }
@@ -165,7 +166,7 @@ namespace RenleDor.WebServices
                         using (UserVoteXmlHandler VoteHandler = new UserVoteXmlHandler())
                         {
                             List<UserVote> Votes = VoteHandler.UnserializeUserVotes(Item[RatingConstants.RateStorageInternaName].ToString());
-                            UserVote Vote = Votes.Find(delegate(UserVote Existing) { return string.Equals(Existing.LoginName, Login, StringComparison.OrdinalIgnoreCase); });
+                            UserVote Vote = VoteHandler.FindUserVote(Votes, Login);
                             if (Vote == null)
                                 return;
 
@@ -200,8 +201,9 @@ namespace RenleDor.WebServices
             {
                 using (UserVoteXmlHandler VoteHandler = new UserVoteXmlHandler())
                 {
-                    Result[0] = ((int)VoteHandler.GetVoteAverage(Rated(Votes))).ToString();
-                    Result[1] = Rated(Votes).Count.ToString();
+                    List<UserVote> RatedVotes = Rated(Votes);
+                    Result[0] = ((int)VoteHandler.GetVoteAverage(RatedVotes)).ToString();
+                    Result[1] = RatedVotes.Count.ToString();
                 }
             }
             return Result;
