@@ -332,13 +332,12 @@ namespace Microsoft.SharePoint
         {
             SPUser actor = Web.CurrentUser;
             string actorValue = actor == null ? null : actor.ID + ";#" + actor.Name;
-            bool events = _Type != SPFileSystemObjectType.Folder;
             if (_Data == null)
             {
                 string url = NewUrl();
                 Hashtable after = new Hashtable(_Values, StringComparer.OrdinalIgnoreCase);
                 if (PendingContent != null) after["vti_filesize"] = PendingContent.Length.ToString();
-                if (events) SPEventReceivers.Fire(this, SPEventReceiverType.ItemAdding, null, after, url);
+                SPEventReceivers.Fire(this, SPEventReceiverType.ItemAdding, null, after, url);
                 SPItemData data = new SPItemData { List = _List.Data, Type = _Type, Url = url };
                 lock (_List.Data)
                 {
@@ -357,7 +356,7 @@ namespace Microsoft.SharePoint
                     Web.Data.Files[data.Url] = data.File;
                 }
                 _Data = data;
-                if (events) SPEventReceivers.Fire(new SPListItem(_List, data), SPEventReceiverType.ItemAdded, null, after, url);
+                SPEventReceivers.Fire(new SPListItem(_List, data), SPEventReceiverType.ItemAdded, null, after, url);
             }
             else
             {
@@ -368,7 +367,7 @@ namespace Microsoft.SharePoint
                     before["vti_filesize"] = _Data.File.Content.Length.ToString();
                     after["vti_filesize"] = (PendingContent ?? _Data.File.Content).Length.ToString();
                 }
-                if (events) SPEventReceivers.Fire(this, SPEventReceiverType.ItemUpdating, before, after, _Data.Url);
+                SPEventReceivers.Fire(this, SPEventReceiverType.ItemUpdating, before, after, _Data.Url);
                 if (stamp)
                 {
                     _Values["Modified"] = DateTime.Now;
@@ -381,7 +380,7 @@ namespace Microsoft.SharePoint
                     _Data.File.Content = PendingContent;
                     _Data.File.Modified = DateTime.Now;
                 }
-                if (events) SPEventReceivers.Fire(new SPListItem(_List, _Data), SPEventReceiverType.ItemUpdated, before, after, _Data.Url);
+                SPEventReceivers.Fire(new SPListItem(_List, _Data), SPEventReceiverType.ItemUpdated, before, after, _Data.Url);
             }
             PendingContent = null;
         }
@@ -391,9 +390,8 @@ namespace Microsoft.SharePoint
         /// <summary>Deletes the item (and a folder's contents): ItemDeleting, then ItemDeleted.</summary>
         public void Delete()
         {
-            bool events = _Type != SPFileSystemObjectType.Folder;
             Hashtable before = new Hashtable(_Data.Values, StringComparer.OrdinalIgnoreCase);
-            if (events) SPEventReceivers.Fire(this, SPEventReceiverType.ItemDeleting, before, null, _Data.Url);
+            SPEventReceivers.Fire(this, SPEventReceiverType.ItemDeleting, before, null, _Data.Url);
             SPListData list = _List.Data;
             foreach (SPItemData item in list.Items.Where(i => i == _Data || SPSite.IsUnder(i.Url, _Data.Url + "/")).ToList())
             {
@@ -402,7 +400,7 @@ namespace Microsoft.SharePoint
                 Web.Data.Folders.Remove(item.Url);
             }
             foreach (string url in Web.Data.Folders.Keys.Where(u => u.StartsWith(_Data.Url + "/", StringComparison.OrdinalIgnoreCase)).ToList()) Web.Data.Folders.Remove(url);
-            if (events) SPEventReceivers.Fire(this, SPEventReceiverType.ItemDeleted, before, null, _Data.Url);
+            SPEventReceivers.Fire(this, SPEventReceiverType.ItemDeleted, before, null, _Data.Url);
         }
 
         public Guid Recycle() { Delete(); return Guid.NewGuid(); }

@@ -102,7 +102,7 @@ namespace BackEnd.Tests
 
             SPWrapperStoredConfig config = new SPWrapperStoredConfig("stored", SPFarm.Local)
             {
-                CacheName = "Stored", Servers = new List<string> { "host1", "host2" }, port = "22233",
+                CacheName = "Stored", Servers = new List<string> { "host1", "host2" }, port = "22244",
                 LocalTimeOut = TimeSpan.FromHours(1), LocalCacheNotifcationPolling = TimeSpan.FromMilliseconds(1)
             };
             config.Update();
@@ -110,7 +110,7 @@ namespace BackEnd.Tests
 
             DataCache cache = SPDistributedCacheWrapper.Cache;
             cache.Put("list", new List<int> { 1 });
-            DataCache other = new DataCacheFactory(new DataCacheFactoryConfiguration { Servers = new[] { new DataCacheServerEndpoint("host2", 22233) } }).GetCache("Stored");
+            DataCache other = new DataCacheFactory(new DataCacheFactoryConfiguration { Servers = new[] { new DataCacheServerEndpoint("host2", 22244) } }).GetCache("Stored");
             Assert.Equal(new List<int> { 1 }, (List<int>)other.Get("list"));
             Assert.Same(cache.Get("list"), cache.Get("list"));
             other.Put("list", new List<int> { 2 });

@@ -159,16 +159,18 @@ namespace BackEnd.Tests
             Assert.Equal("700000", Usage(web, "e/contosojoe"));
             Refused("You cannot delete a document you do not own", () => FolderAs(web, "contoso\\mary", "e/contosojoe").Files["a.txt"].Delete());
             joes.Files["a.txt"].Delete();
+            joes.SubFolders.Add("plans").Delete();
             Assert.Equal("0", Usage(web, "e/contosojoe"));
         }
 
         [Fact]
         public void UploadsIntoAnothersFolderWithAForbiddenExtensionOrPastTheQuotaAreRefused()
         {
-            SPWeb web = NewDropBox("contoso\\joe", "contoso\\mary");
+            SPWeb web = NewDropBox("contoso\\joe", "contoso\\mary", "contoso\\jo");
             SPFarm.Local.Properties["DropBoxMaxFolderSize"] = "1";
             SPFarm.Local.Properties["ValidExtensions"] = ".exe;.bat";
             Refused("You can only upload documents into your dropbox", () => FolderAs(web, "contoso\\joe", "y/contosomary").Files.Add("a.txt", new byte[1]));
+            Refused("You can only upload documents into your dropbox", () => FolderAs(web, "contoso\\jo", "e/contosojoe").Files.Add("a.txt", new byte[1]));
             Refused("Files with this extension cannot be uploaded", () => FolderAs(web, "contoso\\joe", "e/contosojoe").Files.Add("run.bat", new byte[1]));
             Refused("This file could not be uploaded because you would exceed the authorized quota", () => FolderAs(web, "contoso\\joe", "e/contosojoe").Files.Add("big.txt", new byte[1000001]));
             Assert.Equal(0, web.Lists["DropBox"].Items.Count);

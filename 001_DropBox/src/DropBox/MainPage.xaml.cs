@@ -135,7 +135,7 @@ namespace DropBox
 
     void SocialService_GetTagUrlsOfUserByKeywordCompleted(object sender, GetTagUrlsOfUserByKeywordCompletedEventArgs e)
     {
-      this.LikedDropBoxUrls = e.Result;
+      this.LikedDropBoxUrls = e.Error == null ? e.Result : new string[0];
       if (this.LikedDropBoxUrls.Length > 0)
       {
         this.DropboxesILike.Visibility = System.Windows.Visibility.Visible;

@@ -78,6 +78,7 @@ namespace RenleDor.ManageRibbonItems.Helpers
             {
                 TargetSPObject.RootWeb.Properties[PropertyName] = PropertyValue;
             }
+            TargetSPObject.RootWeb.Properties.Update();
             TargetSPObject.RootWeb.Update();
         }
 

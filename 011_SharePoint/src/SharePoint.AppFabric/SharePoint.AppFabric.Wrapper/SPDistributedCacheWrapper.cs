@@ -39,7 +39,7 @@ namespace RenleDor.SharePoint.AppFabric.Wrapper
 
                         List<DataCacheServerEndpoint> DataCacheServers = new List<DataCacheServerEndpoint>();
                         foreach (var Server in CacheHosts)
-                            DataCacheServers.Add(new DataCacheServerEndpoint(Server, Convert.ToInt32(SPDistributedCacheWrapper.AppFabricServerPort)));
+                            DataCacheServers.Add(new DataCacheServerEndpoint(Server, Convert.ToInt32(CacheConfigSection.CachePort ?? SPDistributedCacheWrapper.AppFabricServerPort)));
 
                         DataCacheFactoryConfiguration CacheFactorConfig = new DataCacheFactoryConfiguration();
                         CacheFactorConfig.Servers = DataCacheServers;

@@ -26,7 +26,7 @@ namespace SPFormsDesigner.WebControls
         /// </returns>
         protected override bool IsFieldExcluded(SPField field)
         {
-            if (!string.IsNullOrEmpty(this.CurrentMatrix) && this.CurrentMatrix.Contains(string.Format("|{0}", field.InternalName)) == false)
+            if (!string.IsNullOrEmpty(this.CurrentMatrix) && (this.CurrentMatrix + ",").Contains(string.Format("|{0},", field.InternalName)) == false)
                 return true;
             return base.IsFieldExcluded(field);
         }

@@ -30,7 +30,7 @@ namespace RenleDor.DropBox.Events
         /// </summary>
         public override void ItemUpdating(SPItemEventProperties properties)
         {
-            if(properties.BeforeProperties["vti_filesize"].ToString() != properties.AfterProperties["vti_filesize"].ToString())
+            if(Convert.ToString(properties.BeforeProperties["vti_filesize"]) != Convert.ToString(properties.AfterProperties["vti_filesize"]))
                 PerformAddingUpdatingChecks(properties);
         }
 
@@ -40,7 +40,7 @@ namespace RenleDor.DropBox.Events
 
             if (properties.ListItem.FileSystemObjectType != SPFileSystemObjectType.Folder)
             {
-                if (properties.ListItem.File.Length.ToString() != properties.BeforeProperties["vti_filesize"].ToString())
+                if (properties.BeforeProperties["vti_filesize"] != null && properties.ListItem.File.Length.ToString() != properties.BeforeProperties["vti_filesize"].ToString())
                 {
                     long oldsize = Convert.ToInt64(properties.BeforeProperties["vti_filesize"].ToString());
                     SetCurrentUsage(properties, properties.ListItem.File.Length - oldsize, author);
@@ -53,6 +53,8 @@ namespace RenleDor.DropBox.Events
         public override void ItemAdded(SPItemEventProperties properties)
         {
             string author = properties.ListItem.GetNonClaimUserLogin("Author");
+            if (properties.ListItem.FileSystemObjectType == SPFileSystemObjectType.Folder)
+                return;
 
             SetCurrentUsage(properties, properties.ListItem.File.Length, author);
 
@@ -71,7 +73,8 @@ namespace RenleDor.DropBox.Events
                     return;
                 }
 
-            SetCurrentUsage(properties, properties.ListItem.File.Length * -1, author);
+            if (properties.ListItem.FileSystemObjectType != SPFileSystemObjectType.Folder)
+                SetCurrentUsage(properties, properties.ListItem.File.Length * -1, author);
 
         }
 
@@ -93,7 +96,8 @@ namespace RenleDor.DropBox.Events
 
         private void PerformAddingUpdatingChecks(SPItemEventProperties properties)
         {
-            if (!properties.AfterUrl.Contains(properties.Web.GetNonClaimUserLogin().GetReworkedUserName()))
+            string login = properties.Web.GetNonClaimUserLogin().GetReworkedUserName();
+            if (!(properties.AfterUrl + "/").Contains("/" + login.GetUserRootFolder() + "/" + login + "/"))
             {
                 properties.Cancel = true;
                 properties.ErrorMessage = "You can only upload documents into your dropbox";
@@ -110,6 +114,9 @@ namespace RenleDor.DropBox.Events
                     properties.ErrorMessage = "Files with this extension cannot be uploaded";
                     return;
                 }
+
+            if (properties.AfterProperties["vti_filesize"] == null)
+                return;
 
             // get the file size from the event arguments.
             long fileSizeInBytes = Convert.ToInt64(properties.AfterProperties["vti_filesize"].ToString()) - Convert.ToInt64(properties.BeforeProperties["vti_filesize"]);
@@ -193,7 +200,7 @@ namespace RenleDor.DropBox.Events
                 }
                 finally
                 {
-                    if (recoveryAttempt)
+                    if (recoveryAttempt && w != properties.Web)
                         w.Dispose();
 
                 }

@@ -95,16 +95,12 @@ namespace RenleDor.DropBox.Helpers
         public void AddActivity(string UserName, string DocumentId, string DocumentName)
         {
             SPListItem Item = null;
+            SPSite Site = null;
 
             SPSecurity.CodeToRunElevated Elevated = delegate()
             {
-                using (SPSite Site = new SPSite(Web.Site.Url))
-                {
-                    using (SPWeb EW = Site.OpenWeb())
-                    {
-                        Item = EW.Lists[DropBoxConstants.DropboxActivityFeedsList].Items.Add();
-                    }
-                }
+                Site = new SPSite(Web.Site.Url);
+                Item = Site.OpenWeb().Lists[DropBoxConstants.DropboxActivityFeedsList].Items.Add();
             };
 
             if (ActivityList.DoesUserHavePermissions(SPBasePermissions.AddListItems))
@@ -121,6 +117,8 @@ namespace RenleDor.DropBox.Helpers
             Item[DropBoxConstants.ActivityDocumentId] = DocumentId;
             Item[DropBoxConstants.ActivityDocumentName] = DocumentName;
             Item.Update();
+            if (Site != null)
+                Site.Dispose();
         }
     }
 }

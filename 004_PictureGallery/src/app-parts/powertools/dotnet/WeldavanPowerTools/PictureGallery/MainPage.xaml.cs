@@ -268,7 +268,7 @@ namespace PictureGallery
                             FileCreationInformation newFile = new FileCreationInformation();
                             int read = fs.Read(contents, 0, (int)fs.Length);
                             newFile.Content = contents;
-                            newFile.Url = TargetSiteUrl + TargetList.RootFolder.ServerRelativeUrl + "/" + file.Name;
+                            newFile.Url = TargetList.RootFolder.ServerRelativeUrl + "/" + file.Name;
                             newFile.Overwrite = true;
                             targetFiles.Add(newFile);
                             filesDetucted = true;

@@ -27,7 +27,7 @@ namespace SharePointToolBasket.ActionsMenu.Layouts.SharePointToolBasket.ActionsM
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (SPContext.Current.Web.CurrentUser == null)
+            if (SPContext.Current.Web.CurrentUser == null || !SPContext.Current.Web.DoesUserHavePermissions(SPBasePermissions.ManageLists))
                 throw new UnauthorizedAccessException();
 
             using (ActionsHelper Helper = new ActionsHelper(Microsoft.SharePoint.SPContext.Current.Web, Request.QueryString["List"]))

@@ -102,6 +102,7 @@ namespace RenleDor.DropBox.Helpers
                 TargetSPObject.RootWeb.Properties[PropertyName] = PropertyValue;
             }
 
+            TargetSPObject.RootWeb.Properties.Update();
             TargetSPObject.RootWeb.Update();
 
         }
