@@ -86,6 +86,22 @@ namespace Microsoft.SharePoint.Utilities
         public static void TransferToErrorPage(string message) { throw new SPException(message); }
 
         public static void HandleAccessDenied(Exception ex) { throw new UnauthorizedAccessException(ex.Message, ex); }
+
+        private static readonly byte[] DigestKey = Guid.NewGuid().ToByteArray();
+
+        /// <summary>The request digest of the user the code runs as, which the FormDigest control puts in a page's form.</summary>
+        internal static string FormDigest()
+        {
+            using (System.Security.Cryptography.HMACSHA256 mac = new System.Security.Cryptography.HMACSHA256(DigestKey))
+                return "0x" + BitConverter.ToString(mac.ComputeHash(System.Text.Encoding.UTF8.GetBytes(SPSecurity.AmbientLogin ?? ""))).Replace("-", "");
+        }
+
+        /// <summary>True when the request is a post carrying the user's request digest (__REQUESTDIGEST).</summary>
+        public static bool ValidateFormDigest()
+        {
+            HttpRequest request = HttpContext.Current.Request;
+            return request.HttpMethod == "POST" && request.Form["__REQUESTDIGEST"] == FormDigest();
+        }
     }
 
     public static class SPHttpUtility

@@ -36,9 +36,9 @@ namespace BackEnd.Tests
                 item.Update(); list.ID");
         }
 
-        private static string Field(string web, string list, string field)
+        private static string Field(string web, string list, string field, int id = 1)
         {
-            return FrontEnd.Shell(@"new SPSite(""{url}" + web + @""").OpenWeb().Lists[new Guid(""" + list + @""")].GetItemById(1)[""" + field + @"""]");
+            return FrontEnd.Shell(@"new SPSite(""{url}" + web + @""").OpenWeb().Lists[new Guid(""" + list + @""")].GetItemById(" + id + @")[""" + field + @"""]");
         }
 
         private static FrontEnd.Reply Rate(string page, string user, string vote, string comment, IDictionary<string, string> more = null)
@@ -72,6 +72,11 @@ namespace BackEnd.Tests
             Assert.Single(Regex.Matches(storage, "contoso\\\\joe</LoginName>").Cast<Match>());
             Assert.Contains("<Vote>5</Vote>", storage);
             Assert.Contains("Better", FrontEnd.Get(page, Ann).Body);
+            FrontEnd.Shell(@"var list = new SPSite(""{url}" + web + @""").OpenWeb().Lists[new Guid(""" + list + @""")]; var items = list.Items;
+                for (int i = 2; i < 32768; i++) items.Add().Update(); var item = items.Add(); item[""ContentTypeId""] = list.GetItemById(1)[""ContentTypeId""]; item.Update();");
+            Rate(page.Replace("id=1", "id=32768"), Ann, "3", "Far %3Cb%3Eaway%3C/b%3E");
+            Assert.Equal("(3)- 1 Vote", Field(web, list, "RateValue", 32768));
+            Assert.Contains("<td class=\"CommentApproved\">Far &lt;b&gt;away&lt;/b&gt;</td>", FrontEnd.Get(web + ItemReport + "?List=" + list + "&Id=32768", Ann).Body);
         }
 
         [Fact]
@@ -92,15 +97,22 @@ namespace BackEnd.Tests
             FrontEnd.Reply form = FrontEnd.Get(page);
             Match question = Regex.Match(form.Body, "\\((\\d)([+*])(\\d)=\\?\\)");
             Assert.True(question.Success);
+            Assert.Contains("CheckValidAnswer(this);", form.Body);
             Dictionary<string, string> values = new Dictionary<string, string>
             {
                 { "ctl00$PlaceHolderMain$RatingChoice", "1" }, { "ctl00$PlaceHolderMain$EmailAddress", "max@example.com" },
                 { "ctl00$PlaceHolderMain$Answer", "100" }, { "ctl00$PlaceHolderMain$Btn", "OK" }
             };
             Assert.Contains("Invalid answer, your vote was not taken into account", FrontEnd.PostBack(page, form, values).Body);
+            values["ctl00$PlaceHolderMain$Answer"] = "99999";
+            Assert.Contains("Invalid answer, your vote was not taken into account", FrontEnd.PostBack(page, form, values).Body);
             Assert.Equal("", Field(web, list, "RateValue"));
             int a = int.Parse(question.Groups[1].Value), b = int.Parse(question.Groups[3].Value);
             values["ctl00$PlaceHolderMain$Answer"] = (question.Groups[2].Value == "+" ? a + b : a * b).ToString();
+            values["ctl00$PlaceHolderMain$EmailAddress"] = Mod;
+            Assert.Equal(HttpStatusCode.Unauthorized, FrontEnd.PostBack(page, form, values).Status);
+            Assert.Equal("", Field(web, list, "RateValue"));
+            values["ctl00$PlaceHolderMain$EmailAddress"] = "max@example.com";
             FrontEnd.PostBack(page, form, values);
             Assert.Equal("(1)- 1 Vote", Field(web, list, "RateValue"));
             Assert.Contains("<LoginName>max@example.com</LoginName>", Field(web, list, "RateStorage"));
@@ -118,15 +130,21 @@ namespace BackEnd.Tests
             Assert.Contains("title=\"High\" style=\"width:60px;", seen);
             Assert.Contains("<td class=\"CommentApproved\">Hers</td>", seen);
             Assert.DoesNotContain("&Delete", seen);
-            FrontEnd.Get(report + "&Delete=contoso[[[]]]ann", Joe);
-            FrontEnd.Get(report + "&DeleteAll=1", Joe);
-            Assert.Contains("<Comment>Hers</Comment>", Field(web, list, "RateStorage"));
-            Assert.Contains("&Delete=contoso[[[]]]ann&IsDlg=1", FrontEnd.Get(report, Mod).Body);
+            Assert.Contains("<a href=\"" + FrontEnd.Url + "/ratereport/Lists/Rated/AllItems.aspx?View=1&amp;Page=2\">", FrontEnd.Get(report + "&Source=%2Fratereport%2FLists%2FRated%2FAllItems.aspx%3FView%3D1%26Page%3D2", Joe).Body);
+            Assert.Contains("<a href=\"" + FrontEnd.Url + "/ratereport\">", FrontEnd.Get(report + "&Source=https%3A%2F%2Fexample.com%2F", Joe).Body);
+            FrontEnd.Reply joes = FrontEnd.Get(report, Joe), mods = FrontEnd.Get(report, Mod);
+            Dictionary<string, string> none = new Dictionary<string, string>();
+            FrontEnd.PostBack(report + "&Delete=contoso[[[]]]ann", joes, none, Joe);
+            FrontEnd.PostBack(report + "&DeleteAll=1", joes, none, Joe);
             FrontEnd.Get(report + "&Delete=contoso[[[]]]ann", Mod);
+            FrontEnd.Get(report + "&DeleteAll=1", Mod);
+            Assert.Contains("<Comment>Hers</Comment>", Field(web, list, "RateStorage"));
+            Assert.Contains("&Delete=contoso[[[]]]ann&IsDlg=1';document.forms[0].submit();", mods.Body);
+            FrontEnd.PostBack(report + "&Delete=contoso[[[]]]ann", mods, none, Mod);
             string storage = Field(web, list, "RateStorage");
             Assert.DoesNotContain("Hers", storage);
             Assert.Contains("<Vote>2</Vote>", storage);
-            FrontEnd.Get(report + "&DeleteAll=1", Mod);
+            FrontEnd.PostBack(report + "&DeleteAll=1", mods, none, Mod);
             Assert.Equal("", Field(web, list, "RateStorage"));
             Assert.Equal("", Field(web, list, "RateValue"));
         }
@@ -148,6 +166,12 @@ namespace BackEnd.Tests
             Assert.Equal("{\"RatingAverage\":3,\"RatingCount\":2}", Call("setvote/" + PageRatingList + "/0/" + page + "/Not%20rated", Mod, web).Body);
             Assert.Contains("« Saved with the icon » <i>by contoso\\\\joe<\\/i>|", Call("getcomments/" + PageRatingList + "/" + page + "/x.gif", Joe, web).Body);
             Assert.Equal(HttpStatusCode.InternalServerError, Call("setvoteanon/max]^]example.com/" + PageRatingList + "/5/" + page + "/[-3]", null, web).Status);
+            FrontEnd.Shell(@"new SPSite(""{url}" + web + @""").OpenWeb().Features.Add(new Guid(""97c2f588-eb2b-46da-9eed-b5c5cecc2f01""));");
+            Assert.Equal(HttpStatusCode.InternalServerError, Call("setvoteanon/contoso[[[]]]joe/" + PageRatingList + "/1/" + page + "/[-3]", null, web).Status);
+            Assert.Equal(HttpStatusCode.OK, Call("setvoteanon/o'brien]^]example.com/" + PageRatingList + "/5/" + page + "/Hi", null, web).Status);
+            string comments = Call("getcomments/" + PageRatingList + "/" + page + "/x.gif", Mod, web).Body;
+            Assert.Contains("« Saved with the icon » <i>by contoso\\\\joe<\\/i>|", comments);
+            Assert.Contains("'o\\\\u0027brien]^]example.com'", comments);
         }
 
         [Fact]
@@ -204,6 +228,7 @@ namespace BackEnd.Tests
             Assert.Contains("<img border='0' src='/_layouts/images/RenleDor.SPRating/rating_4.gif'/>", body);
             Assert.Contains(ItemReport + "?id=1&List=" + list, body);
             Assert.Contains("alert('Non-Authenticated Users are not allowed to view ratings.", FrontEnd.Get(page).Body);
+            Assert.Contains("<font color='red'>Rating Display Error : ", FrontEnd.Get("/ratedpage.aspx", Joe).Body);
         }
 
         [Fact]
@@ -263,7 +288,8 @@ namespace BackEnd.Tests
             Assert.Contains("<td>Low</td><td>First!</td>", body);
             Assert.Contains("Page$2", body);
             Assert.Contains("<td>reports/Lists/Reviews</td><td>Book</td><td>(contoso\\u2)-User 2</td>", FrontEnd.Get(Reports + "SiteRatingReport.aspx", Admin).Body);
-            Assert.Contains("<td>/reports/home.aspx</td><td>(contoso\\joe)-Joe</td>", FrontEnd.Get(web + Reports + "PageRatingReport.aspx", Joe).Body);
+            Assert.Contains("<td>/reports/home.aspx</td><td>(contoso\\joe)-Joe</td>", FrontEnd.Get(web + Reports + "PageRatingReport.aspx", Admin).Body);
+            Assert.Equal(HttpStatusCode.Forbidden, FrontEnd.Get(web + Reports + "PageRatingReport.aspx", Joe).Status);
             string path = web + Reports + "ListRatingReport.aspx?List=" + list;
             FrontEnd.Reply report = FrontEnd.Get(path, Admin);
             Assert.Equal(15, Votes(report.Body));
@@ -313,6 +339,9 @@ namespace BackEnd.Tests
             Assert.Contains("href=\"/_layouts/RenleDor.SPRating/medium_rating.css\"", body);
             Assert.Contains("indexOf('There are no comments on this page yet.')", body);
             Assert.Contains("<h3 class=\"ms-WPTitle\">Shows Ratings At-A-Glance In Real-Time</h3>", body);
+            FrontEnd.Shell(@"var web = new SPSite(""{url}/ratedsite"").OpenWeb(); web.RootFolder.Files.Add(""post.aspx"", web.GetFile(""default.aspx"").OpenBinary());
+                web.GetLimitedWebPartManager(""post.aspx"", PersonalizationScope.Shared).AddWebPart(new RenleDor.WebParts.PageRatingWebPart { UrlBehavior = true }, ""Left"", 0);");
+            Assert.Contains("[|]ratedsite[|]post.aspx?ID=1\\u0027'+'/' + Comment", FrontEnd.Get("/ratedsite/post.aspx?ID=1%27", Joe).Body);
         }
 
         [Fact]

@@ -209,7 +209,7 @@ namespace RenleDor.Helpers
 
             ClientCheck.AppendFormat("if(UserName != '')\tvar ServiceUrl = '{0}/_vti_bin/RenleDor.SPRating/HighLightPageRating.svc/setvoteanon/'+EscapeWCFInputParam(UserName) +'/'+EscapeWCFInputParam(ListUrl)+'/'+Vote+'/{1}'+'/' + Comment ; else var ServiceUrl = '{0}/_vti_bin/RenleDor.SPRating/HighLightPageRating.svc/setvote/'+EscapeWCFInputParam(ListUrl)+'/'+Vote+'/{1}'+'/' + Comment ;", 
                 SPContext.Current.Web.Url, 
-                GetPageUrl(UrlBehavior, Page));  
+                SPHttpUtility.EcmaScriptStringLiteralEncode(GetPageUrl(UrlBehavior, Page)));  
             
             
             //jQueried
@@ -236,7 +236,7 @@ namespace RenleDor.Helpers
             //Delete comment
             ClientCheck.Append("    function DeleteComment(ListUrl,LoginName,TgtCommentId)");
             ClientCheck.Append("    { TargetCommentId=TgtCommentId;");
-            ClientCheck.AppendFormat("\tvar ServiceUrl = '{0}/_vti_bin/RenleDor.SPRating/HighLightPageRating.svc/deletecomment/'+EscapeWCFInputParam(ListUrl)+'/'+LoginName+'/{1}' ;", SPContext.Current.Web.Url, GetPageUrl(UrlBehavior, Page));
+            ClientCheck.AppendFormat("\tvar ServiceUrl = '{0}/_vti_bin/RenleDor.SPRating/HighLightPageRating.svc/deletecomment/'+EscapeWCFInputParam(ListUrl)+'/'+LoginName+'/{1}' ;", SPContext.Current.Web.Url, SPHttpUtility.EcmaScriptStringLiteralEncode(GetPageUrl(UrlBehavior, Page)));
 
             ClientCheck.Append("   $.ajax({");
             ClientCheck.Append("       url: ServiceUrl,");

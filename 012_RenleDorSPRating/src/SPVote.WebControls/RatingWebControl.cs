@@ -22,7 +22,7 @@ namespace RenleDor.WebControls
                 writer.Write(RatingHTML(numberOfStars, SPContext.Current.Web.Url, item.ID.ToString(),item.ParentList.ID.ToString()));
 
             }
-            catch (SPException e)
+            catch (Exception e)
             {
                 writer.Write(string.Format("<font color='red'>{1} : {0}</font>", SPHttpUtility.HtmlEncode(e.Message), RenleDor.Helpers.RatingMessages.GetTranslatedMessage("RatingWebControlRenderError", SPContext.Current.Web.Language)));
             }

@@ -1,5 +1,5 @@
 // Stand-in for SharePoint's page controls (Microsoft.SharePoint.WebControls): application page bases,
-// delegate controls, toolbar menus and their custom actions, the ribbon, CSS registration, toolbars.
+// delegate controls, toolbar menus and their custom actions, the ribbon, CSS registration, toolbars, the form digest.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -210,6 +210,15 @@ namespace Microsoft.SharePoint.WebControls
         {
             writer.Write(EncodeMethod == SPEncodeMethod.NoEncode ? Text
                 : EncodeMethod == SPEncodeMethod.EcmaScriptStringLiteralEncode ? HttpUtility.JavaScriptStringEncode(Text) : HttpUtility.HtmlEncode(Text));
+        }
+    }
+
+    /// <summary>The request digest of the current user in the page's form (__REQUESTDIGEST), which SPUtility.ValidateFormDigest checks.</summary>
+    public class FormDigest : WebControl
+    {
+        protected override void Render(HtmlTextWriter writer)
+        {
+            writer.Write("<input type=\"hidden\" name=\"__REQUESTDIGEST\" id=\"__REQUESTDIGEST\" value=\"" + SPUtility.FormDigest() + "\" />");
         }
     }
 

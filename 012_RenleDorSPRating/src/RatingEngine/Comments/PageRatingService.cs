@@ -44,6 +44,18 @@ namespace RenleDor.WebServices
             ModeratorHelper Moderator = new ModeratorHelper(CurrentWeb);
             bool CommentApproved = !Moderator.IsValidationRequiredOnPages() && !Moderator.IsValidationRequiredForAnonymous();
             string UserName = WCFRestStrings.UnEscapeWCFInputParam(CurrentUserLoginName);
+            //An anonymous vote may not take the name of a user of the site
+            bool SiteUser = false;
+            SPSecurity.RunWithElevatedPrivileges(delegate()
+            {
+                using (SPSite Site = new SPSite(CurrentWeb.Url))
+                {
+                    foreach (SPUser User in Site.RootWeb.SiteUsers)
+                        SiteUser = SiteUser || string.Equals(User.LoginName, UserName, StringComparison.OrdinalIgnoreCase);
+                }
+            });
+            if (SiteUser)
+                throw new UnauthorizedAccessException(RatingMessages.GetTranslatedMessage(RatingConstants.AuthRequired, CurrentWeb.Language));
 
             return RegisterVote(ListUrl, PageUrl, UserName, UserName, Convert.ToUInt32(RateFieldValueStr), Comment, CommentApproved);
         }
@@ -236,7 +248,7 @@ namespace RenleDor.WebServices
                 string DeleteLink = (UserIsModerator || OwnComment)
                     ? string.Format("<td class=ms-vb><a title=\"{0}\" onclick=\"DeleteComment('{1}','{2}','{3}')\" href=\"#\"><img border=\"0\" src=\"{4}\"/></a></td>",
                         RatingMessages.GetTranslatedMessage(RatingConstants.RatingCommentDeleteText, CurrentWeb.Language), List,
-                        WCFRestStrings.EscapeWCFInputParam(Vote.LoginName), CommentId, DeleteImage)
+                        SPHttpUtility.HtmlEncode(SPHttpUtility.EcmaScriptStringLiteralEncode(WCFRestStrings.EscapeWCFInputParam(Vote.LoginName))), CommentId, DeleteImage)
                     : string.Empty;
 
                 Comments.Add(string.Format("<div id=\"{0}\"><table width=\"100%\"><tr><td title=\"{1}\" class=\"{2}\">« {3} » <i>{4} {5}</i>|</td>{6}</tr></table></div>",

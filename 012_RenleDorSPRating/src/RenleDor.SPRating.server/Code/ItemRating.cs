@@ -133,8 +133,8 @@ namespace RenleDor.SPRating.Layouts.RenleDor.SPRating
                     string Question = GenerateRandomQuestionAndAnswer();
                     this.AnswerQuestion.Text = AnswerQuestion.Text + " (" + Question + "=?)";
 
-                    //Add the handler
-                    Answer.Attributes.Add("OnKeyUp", "CheckValidAnswer(this," + ValidAnswer + ");");
+                    //Add the handler, which checks the answer is a number: the answer itself stays on the server
+                    Answer.Attributes.Add("OnKeyUp", "CheckValidAnswer(this);");
 
                     //Add the validator
                     Btn.OnClientClick = "return ValidateEmailAddressFromButton('" + EmailAddress.ClientID + "')";
@@ -206,12 +206,24 @@ namespace RenleDor.SPRating.Layouts.RenleDor.SPRating
                         }
 
                     }
-                    catch (FormatException)
+                    catch (Exception)
                     {
                         ErrorLabel.Text = "Invalid answer, your vote was not taken into account";
                         return;
                     }
 
+                }
+                //A site named in the query string takes the votes of the users who may read it
+                if (!string.IsNullOrEmpty(this.Page.Request.QueryString["Site"]))
+                {
+                    using (SPSite UserSite = new SPSite(this.Page.Request.QueryString["Site"]))
+                    {
+                        using (SPWeb UserWeb = UserSite.OpenWeb())
+                        {
+                            if (!UserWeb.DoesUserHavePermissions(SPBasePermissions.ViewListItems))
+                                throw new UnauthorizedAccessException();
+                        }
+                    }
                 }
                 SPSecurity.RunWithElevatedPrivileges(delegate()
                 {
@@ -286,6 +298,11 @@ namespace RenleDor.SPRating.Layouts.RenleDor.SPRating
                                 VoteValue = Convert.ToUInt32(RatingChoice.SelectedValue);
 
                             string User = (!RunningAnonymous) ? SPContext.Current.Web.CurrentUser.LoginName : EmailAddress.Text;
+                            //An anonymous vote may not take the name of a user of the site
+                            if (RunningAnonymous)
+                                foreach (SPUser SiteUser in Web.SiteUsers)
+                                    if (string.Equals(SiteUser.LoginName, User, StringComparison.OrdinalIgnoreCase))
+                                        throw new UnauthorizedAccessException(global::RenleDor.Helpers.RatingMessages.GetTranslatedMessage("AuthRequired", Web.Language));
                             string FullName = (!RunningAnonymous) ? SPContext.Current.Web.CurrentUser.Name : (!string.IsNullOrEmpty(this.FullName.Text)) ? this.FullName.Text : this.EmailAddress.Text;
 
                             Guid StorageFieldId = TargetList.Fields.GetFieldByInternalName("RateStorage").Id;
@@ -295,7 +312,7 @@ namespace RenleDor.SPRating.Layouts.RenleDor.SPRating
                             string HtmlEncodedComment = null;
 
                             QueryStrId = Page.Request.QueryString["id"];
-                            SPListItem DestItem = TargetList.GetItemById(Convert.ToInt16(QueryStrId));
+                            SPListItem DestItem = TargetList.GetItemById(Convert.ToInt32(QueryStrId));
 
                             if (!string.IsNullOrEmpty(this.UserComment.Text))
                             {

@@ -26,7 +26,7 @@ namespace RenleDor.SPRating.Layouts.RenleDor.SPRating
         {
             #region CHECK PRIVILEGES
             if (base.Web.CurrentUser == null) throw new UnauthorizedAccessException(RatingMessages.GetTranslatedMessage("AuthRequired", SPContext.Current.Web.Language));
-            if (!base.Web.DoesUserHavePermissions(SPBasePermissions.Open)) throw new UnauthorizedAccessException(RatingMessages.GetTranslatedMessage("AdminRequired", SPContext.Current.Web.Language)); 
+            if (!base.Web.DoesUserHavePermissions(SPBasePermissions.ManageWeb)) throw new UnauthorizedAccessException(RatingMessages.GetTranslatedMessage("AdminRequired", SPContext.Current.Web.Language)); 
             #endregion
             try
             {

@@ -1,4 +1,4 @@
-/* Anonymous rating checks: the e-mail address anonymous users vote with, and their answer to the page's question. */
+/* Anonymous rating checks: the e-mail address anonymous users vote with, and that their answer to the page's question is a number. */
 function ValidateEmailAddress(input) {
   var valid = /^[^@\s]+@[^@\s]+\.[^@\s]+$/.test(input.value);
   input.style.backgroundColor = valid ? '' : '#fdd';
@@ -12,6 +12,6 @@ function ValidateEmailAddressFromButton(id) {
   return true;
 }
 
-function CheckValidAnswer(input, answer) {
-  input.style.backgroundColor = input.value == String(answer) ? '' : '#fdd';
+function CheckValidAnswer(input) {
+  input.style.backgroundColor = /^\d+$/.test(input.value) ? '' : '#fdd';
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Web.UI.WebControls;
 using Microsoft.SharePoint;
+using Microsoft.SharePoint.Utilities;
 using RenleDor.Helpers;
 using System.Web.UI.HtmlControls;
 using System.Web.UI;
@@ -56,8 +57,9 @@ namespace RenleDor.WebControls
             if (HeaderToolBarPanel != null)
                 DrawHeader();
 
+            //Deletions come from the page's own form, posted with its request digest
             if (!string.IsNullOrEmpty(Page.Request["DeleteAll"])
-                && UserIsModerator)
+                && UserIsModerator && SPUtility.ValidateFormDigest())
             {
 
                 CodeToExecute = delegate()
@@ -149,7 +151,7 @@ namespace RenleDor.WebControls
 
                                     Vote.Comment = "";
                                     
-                                    SPListItem DestItem = TargetList.GetItemById(Convert.ToInt16(Page.Request.QueryString["Id"]));
+                                    SPListItem DestItem = TargetList.GetItemById(Convert.ToInt32(Page.Request.QueryString["Id"]));
 
                                     DestItem[StorageField] = VoteHandler.SerializeUserVote(Web.Url, Page.Request.QueryString["List"],
                                                                                                 Page.Request.QueryString["Id"], CurrentVoteList, Vote.LoginName,
@@ -189,7 +191,7 @@ namespace RenleDor.WebControls
         {
 
 
-            Itm = TargetList.GetItemById(Convert.ToInt16(Page.Request.QueryString["Id"]));
+            Itm = TargetList.GetItemById(Convert.ToInt32(Page.Request.QueryString["Id"]));
             
 
             int ApprovalIndex = 0;
@@ -205,7 +207,7 @@ namespace RenleDor.WebControls
 
                 if (CurrentVoteList != null)
                 {
-                    if (UserIsModerator && Page.Request["Delete"] != null)
+                    if (UserIsModerator && Page.Request["Delete"] != null && SPUtility.ValidateFormDigest())
                     {
                         DeleteComment(WCFRestStrings.UnEscapeWCFInputParam(Page.Request["Delete"].ToString()), CurrentVoteList);
                     }
@@ -236,7 +238,7 @@ namespace RenleDor.WebControls
                             if (CurrentVoteList[ctr].CommentApproved)
                             {
                                 CommentCell.Attributes.Add("class", "CommentApproved");
-                                CommentCell.InnerHtml = Page.Server.UrlDecode(CurrentVoteList[ctr].Comment);
+                                CommentCell.InnerText = Page.Server.HtmlDecode(Page.Server.UrlDecode(CurrentVoteList[ctr].Comment));
                             }
                             else
                             {
@@ -246,7 +248,7 @@ namespace RenleDor.WebControls
                                 if (UserIsModerator)
                                 {
 
-                                    CommentCell.InnerHtml = string.Format("<div class=\"CommentNotApproved\" id=\"__{0}\">{1}</div>", RestrictedCommentId, Page.Server.UrlDecode(CurrentVoteList[ctr].Comment));
+                                    CommentCell.InnerHtml = string.Format("<div class=\"CommentNotApproved\" id=\"__{0}\">{1}</div>", RestrictedCommentId, Page.Server.HtmlEncode(Page.Server.HtmlDecode(Page.Server.UrlDecode(CurrentVoteList[ctr].Comment))));
 
                                     CommentRow.Cells.Add(CommentCell);
 
@@ -268,7 +270,7 @@ namespace RenleDor.WebControls
                                 else if (SPContext.Current.Web.CurrentUser != null && CurrentVoteList[ctr].LoginName == SPContext.Current.Web.CurrentUser.LoginName)
                                 {
                                     CommentCell.Attributes.Add("class", "CommentNotApproved");
-                                    CommentCell.InnerHtml = Page.Server.UrlDecode(CurrentVoteList[ctr].Comment);
+                                    CommentCell.InnerText = Page.Server.HtmlDecode(Page.Server.UrlDecode(CurrentVoteList[ctr].Comment));
                                 }
 
                             }
@@ -287,8 +289,8 @@ namespace RenleDor.WebControls
                         {
                             CommentCell = new HtmlTableCell();
 
-                            CommentCell.InnerHtml = string.Format("<a title=\"{2}\" href='#' onclick=\"window.location='{0}&Delete={1}&IsDlg=1'\"><img border=\"0\" src=\"/_layouts/images/recycbin.gif\"/></a>",
-                                                                    GetValidUrl(Page.Request.Url.ToString()), WCFRestStrings.EscapeWCFInputParam(CurrentVoteList[ctr].LoginName), RatingMessages.GetTranslatedMessage("RatingCommentDeleteText", SPContext.Current.Web.Language)); 
+                            CommentCell.InnerHtml = string.Format("<a title=\"{2}\" href='#' onclick=\"document.forms[0].action='{0}&Delete={1}&IsDlg=1';document.forms[0].submit();\"><img border=\"0\" src=\"/_layouts/images/recycbin.gif\"/></a>",
+                                                                    SPHttpUtility.HtmlEncode(SPHttpUtility.EcmaScriptStringLiteralEncode(GetValidUrl(Page.Request.Url.ToString()))), SPHttpUtility.HtmlEncode(SPHttpUtility.EcmaScriptStringLiteralEncode(WCFRestStrings.EscapeWCFInputParam(CurrentVoteList[ctr].LoginName))), RatingMessages.GetTranslatedMessage("RatingCommentDeleteText", SPContext.Current.Web.Language)); 
                             CommentRow.Cells.Add(CommentCell);
                         }
 
@@ -327,7 +329,13 @@ namespace RenleDor.WebControls
             TdCel.Attributes.Add("class", "ms-toolbar");
             if (string.IsNullOrEmpty(Page.Request.QueryString["PageBehavior"]) && string.IsNullOrEmpty(Page.Request.QueryString["IsDlg"]))
             {
-                TdCel.InnerHtml = string.Format("<a href=\"{0}\">{1}</a>", Page.Server.UrlDecode(Page.Request.QueryString["Source"]), RatingMessages.GetTranslatedMessage("Close", Language));
+                //Close leads back to a page of this server only
+                string Source = Page.Server.UrlDecode(Page.Request.QueryString["Source"]);
+                Uri SourceUri;
+                if (Source != null)
+                    Source = Uri.TryCreate(Page.Request.Url, Source, out SourceUri) && SourceUri.Host == Page.Request.Url.Host
+                        && (SourceUri.Scheme == Uri.UriSchemeHttp || SourceUri.Scheme == Uri.UriSchemeHttps) ? SourceUri.AbsoluteUri : SPContext.Current.Web.Url;
+                TdCel.InnerHtml = string.Format("<a href=\"{0}\">{1}</a>", SPHttpUtility.HtmlEncode(Source), RatingMessages.GetTranslatedMessage("Close", Language));
                 HdrRow.Cells.Add(TdCel);
             }
 
@@ -335,7 +343,7 @@ namespace RenleDor.WebControls
             {
                 TdCel = new HtmlTableCell();
                 TdCel.Attributes.Add("class", "ms-toolbar");
-                TdCel.InnerHtml = string.Format("<a href='#' onclick=\"window.location='{0}&DeleteAll=1&IsDlg=1';\">{1}</a>", GetValidUrl(Page.Request.Url.ToString()), RatingMessages.GetTranslatedMessage("DeleteAll", Language));
+                TdCel.InnerHtml = string.Format("<a href='#' onclick=\"document.forms[0].action='{0}&DeleteAll=1&IsDlg=1';document.forms[0].submit();\">{1}</a>", SPHttpUtility.HtmlEncode(SPHttpUtility.EcmaScriptStringLiteralEncode(GetValidUrl(Page.Request.Url.ToString()))), RatingMessages.GetTranslatedMessage("DeleteAll", Language));
 
                 HdrRow.Cells.Add(TdCel);
             }
@@ -357,7 +365,7 @@ namespace RenleDor.WebControls
             StorageField = TargetList.Fields.GetFieldByInternalName("RateStorage").Id;
             TargetField = TargetList.Fields.GetFieldByInternalName("RateValue").Id;
 
-            ItemId = Convert.ToInt16(Page.Request.QueryString["Id"]);
+            ItemId = Convert.ToInt32(Page.Request.QueryString["Id"]);
 
         }
 
