@@ -50,8 +50,7 @@ namespace RenleDor.WebServices
             {
                 using (SPSite Site = new SPSite(CurrentWeb.Url))
                 {
-                    foreach (SPUser User in Site.RootWeb.SiteUsers)
-                        SiteUser = SiteUser || string.Equals(User.LoginName, UserName, StringComparison.OrdinalIgnoreCase);
+                    SiteUser = ModeratorHelper.IsSiteUser(Site.RootWeb, UserName);
                 }
             });
             if (SiteUser)

@@ -299,10 +299,8 @@ namespace RenleDor.SPRating.Layouts.RenleDor.SPRating
 
                             string User = (!RunningAnonymous) ? SPContext.Current.Web.CurrentUser.LoginName : EmailAddress.Text;
                             //An anonymous vote may not take the name of a user of the site
-                            if (RunningAnonymous)
-                                foreach (SPUser SiteUser in Web.SiteUsers)
-                                    if (string.Equals(SiteUser.LoginName, User, StringComparison.OrdinalIgnoreCase))
-                                        throw new UnauthorizedAccessException(global::RenleDor.Helpers.RatingMessages.GetTranslatedMessage("AuthRequired", Web.Language));
+                            if (RunningAnonymous && ModeratorHelper.IsSiteUser(Web, User))
+                                throw new UnauthorizedAccessException(global::RenleDor.Helpers.RatingMessages.GetTranslatedMessage("AuthRequired", Web.Language));
                             string FullName = (!RunningAnonymous) ? SPContext.Current.Web.CurrentUser.Name : (!string.IsNullOrEmpty(this.FullName.Text)) ? this.FullName.Text : this.EmailAddress.Text;
 
                             Guid StorageFieldId = TargetList.Fields.GetFieldByInternalName("RateStorage").Id;

@@ -30,6 +30,17 @@ namespace RenleDor.Helpers
         }
         #endregion
 
+        /// <summary>
+        /// Le nom est-il celui d'un utilisateur de la collection de sites ? (un vote anonyme ne peut le prendre)
+        /// </summary>
+        public static bool IsSiteUser(SPWeb Web, string LoginName)
+        {
+            foreach (SPUser User in Web.SiteUsers)
+                if (string.Equals(User.LoginName, LoginName, StringComparison.OrdinalIgnoreCase))
+                    return true;
+            return false;
+        }
+
         #region Gestion des modérateurs
         /// <summary>
         /// Mise en place des modérateurs du module de notation sur un site
