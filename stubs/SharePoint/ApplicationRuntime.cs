@@ -1,6 +1,7 @@
 // Stand-in for SharePoint's web application runtime (Microsoft.SharePoint.ApplicationRuntime): the
 // application that sets up the farm on its first request, takes the login from HTTP Basic
-// credentials, answers an access denial with 401 or 403, and the virtual path provider that serves
+// credentials, answers an access denial with 401 or 403, cancels a thread abort that Response.End left
+// pending past its request, and the virtual path provider that serves
 // the pages kept in webs and lists, _layouts under every web, file names in any case, and
 // SharePoint's page tokens (~masterurl, DynamicMasterPageFile, strong-named Assembly attributes); a
 // .svc served under every web's _vti_bin, its path info split off as IIS does, and its operations
@@ -13,6 +14,7 @@ using System.Linq;
 using System.Security.Principal;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Web;
 using System.Web.Caching;
 using System.Web.Hosting;
@@ -76,6 +78,15 @@ namespace Microsoft.SharePoint.ApplicationRuntime
                     }
                 }
             });
+        }
+
+        /// <summary>
+        /// Cancels a thread abort that Response.End (a redirect, a download) asked for and Mono left pending when the request
+        /// ended: it would strike whatever the pooled thread runs next, and a service operation aborted so ends the server.
+        /// </summary>
+        protected void Application_EndRequest(object sender, EventArgs e)
+        {
+            if ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) != 0) Thread.ResetAbort();
         }
 
         protected void Application_AuthenticateRequest(object sender, EventArgs e)
