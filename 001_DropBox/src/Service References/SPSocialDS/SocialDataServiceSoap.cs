@@ -364,6 +364,10 @@ namespace DropBox.SPSocialDS {
         
         bool EndReplicateFullSocialData(System.IAsyncResult result);
     }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public interface SocialDataServiceSoapChannel : DropBox.SPSocialDS.SocialDataServiceSoap, System.ServiceModel.IClientChannel {
+    }
 }
 
 #pragma warning restore 1591

@@ -6,48 +6,6 @@ using System.Threading;
 namespace DropBox.SPSocialDS {
     /// <remarks/>
     public partial class SocialDataServiceSoapClient : System.ServiceModel.ClientBase<SocialDataServiceSoap>, SocialDataServiceSoap {
-        
-        /// <remarks/>
-        public event System.EventHandler<GetTagUrlsOfUserByKeywordCompletedEventArgs> GetTagUrlsOfUserByKeywordCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<GetAllTagUrlsCompletedEventArgs> GetAllTagUrlsCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<GetAllTagUrlsByKeywordCompletedEventArgs> GetAllTagUrlsByKeywordCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<AddTagCompletedEventArgs> AddTagCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<AddTagByKeywordCompletedEventArgs> AddTagByKeywordCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteTagCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteTagByKeywordCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteTagsCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<GetSocialDataForIncrementalReplicationCompletedEventArgs> GetSocialDataForIncrementalReplicationCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<GetSocialDataForFullReplicationCompletedEventArgs> GetSocialDataForFullReplicationCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<ReplicateIncrementalSocialDataCompletedEventArgs> ReplicateIncrementalSocialDataCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<ReplicateFullSocialDataCompletedEventArgs> ReplicateFullSocialDataCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> OpenCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CloseCompleted;
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.IAsyncResult SocialDataServiceSoap.BeginCountCommentsOfUser(string userAccountName, System.AsyncCallback callback, object asyncState) {

@@ -307,19 +307,5 @@ namespace DropBox.SPSocialDS {
                 }
             }
         }
-        
-        public event System.EventHandler<CountCommentsOfUserCompletedEventArgs> CountCommentsOfUserCompleted;
-        
-        public event System.EventHandler<CountCommentsOnUrlCompletedEventArgs> CountCommentsOnUrlCompleted;
-        
-        public event System.EventHandler<CountCommentsOfUserOnUrlCompletedEventArgs> CountCommentsOfUserOnUrlCompleted;
-        
-        public event System.EventHandler<GetCommentsOfUserCompletedEventArgs> GetCommentsOfUserCompleted;
-        
-        public event System.EventHandler<GetCommentsOnUrlCompletedEventArgs> GetCommentsOnUrlCompleted;
-        
-        public event System.EventHandler<GetCommentsOfUserOnUrlCompletedEventArgs> GetCommentsOfUserOnUrlCompleted;
-        
-        public event System.EventHandler<AddCommentCompletedEventArgs> AddCommentCompleted;
     }
 }

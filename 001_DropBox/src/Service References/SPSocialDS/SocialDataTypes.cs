@@ -1013,3 +1013,222 @@ namespace DropBox.SPSocialDS {
         }
     }
 }
+
+namespace DropBox.SPSocialDS {
+    using System;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.microsoft.com/sharepoint/soap/2010/")]
+    public partial class SocialReplicationData : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private SocialTagDetail[] socialTagDataField;
+        
+        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("SocialTagDetail", Namespace="http://schemas.microsoft.com/sharepoint/soap/2010/", IsNullable=false)]
+        public SocialTagDetail[] SocialTagData {
+            get {
+                return this.socialTagDataField;
+            }
+            set {
+                this.socialTagDataField = value;
+                this.RaisePropertyChanged("SocialTagData");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool SocialTagDataSpecified {
+            get {
+                return this.socialTagDataField != null;
+            }
+            set {
+                if ((value == (this.socialTagDataField != null))) {
+                    return;
+                }
+                if ((value == true)) {
+                    this.socialTagDataField = new SocialTagDetail[0];
+                }
+                else {
+                    this.socialTagDataField = null;
+                }
+                this.RaisePropertyChanged("SocialTagDataSpecified");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.microsoft.com/sharepoint/soap/2010/")]
+    public partial class SocialTagDetail : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private string urlField;
+        
+        private System.Guid tagGuidField;
+        
+        private string titleField;
+        
+        private System.Nullable<bool> isPrivateField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=0)]
+        public string Url {
+            get {
+                return this.urlField;
+            }
+            set {
+                this.urlField = value;
+                this.RaisePropertyChanged("Url");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public System.Guid TagGuid {
+            get {
+                return this.tagGuidField;
+            }
+            set {
+                this.tagGuidField = value;
+                this.RaisePropertyChanged("TagGuid");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=2)]
+        public string Title {
+            get {
+                return this.titleField;
+            }
+            set {
+                this.titleField = value;
+                this.RaisePropertyChanged("Title");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public System.Nullable<bool> IsPrivate {
+            get {
+                return this.isPrivateField;
+            }
+            set {
+                this.isPrivateField = value;
+                this.RaisePropertyChanged("IsPrivate");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.microsoft.com/sharepoint/soap/")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AddTagByKeyword", WrapperNamespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService", IsWrapped=true)]
+    public partial class AddTagByKeywordRequest : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private string urlField;
+        
+        private string keywordField;
+        
+        private string titleField;
+        
+        private System.Nullable<bool> isPrivateField;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService", Order=0)]
+        public string url {
+            get {
+                return this.urlField;
+            }
+            set {
+                this.urlField = value;
+                this.RaisePropertyChanged("url");
+            }
+        }
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string keyword {
+            get {
+                return this.keywordField;
+            }
+            set {
+                this.keywordField = value;
+                this.RaisePropertyChanged("keyword");
+            }
+        }
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string title {
+            get {
+                return this.titleField;
+            }
+            set {
+                this.titleField = value;
+                this.RaisePropertyChanged("title");
+            }
+        }
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService", Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public System.Nullable<bool> isPrivate {
+            get {
+                return this.isPrivateField;
+            }
+            set {
+                this.isPrivateField = value;
+                this.RaisePropertyChanged("isPrivate");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.microsoft.com/sharepoint/soap/")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AddTagByKeywordResponse", WrapperNamespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService", IsWrapped=true)]
+    public partial class AddTagByKeywordResponse : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private SocialTagDetail addTagByKeywordResultField;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://microsoft.com/webservices/SharePointPortalServer/SocialDataService", Order=0)]
+        public SocialTagDetail AddTagByKeywordResult {
+            get {
+                return this.addTagByKeywordResultField;
+            }
+            set {
+                this.addTagByKeywordResultField = value;
+                this.RaisePropertyChanged("AddTagByKeywordResult");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+}
