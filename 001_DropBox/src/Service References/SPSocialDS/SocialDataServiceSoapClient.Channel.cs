@@ -1,8 +1,4 @@
 namespace DropBox.SPSocialDS {
-    using System;
-    
-}
-namespace DropBox.SPSocialDS {
     public partial class SocialDataServiceSoapClient : System.ServiceModel.ClientBase<SocialDataServiceSoap>, SocialDataServiceSoap {
         /// <remarks/>
         public void OpenAsync(object userState) {
