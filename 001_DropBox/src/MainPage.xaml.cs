@@ -25,12 +25,12 @@ namespace DropBox
     #region Members
     private const string DropBoxLikeKeyWord = "I Like this DropBox Document";
     private const string TargetListName = "DropBox";
-    private const string LikItImgSource = "/DropBox;component/Images/ilikeit.png";
+    private const string LikeItImgSource = "/DropBox;component/Images/ilikeit.png";
     private const string LikedItImgSource = "/DropBox;component/Images/likedit.png";
     private const string LikedItStatus = "You Like It";
     private const string LikeItStatus = "I Like It";
 
-    private string ValidExtensions;
+    private string ForbiddenExtensions;
     private string CurrentSPUserName;
     private string CurrentWebUrl;
     private string[] LikedDropBoxUrls;
@@ -98,7 +98,7 @@ namespace DropBox
       IsOwner = isowner;
       UserFolderPath = folderpath;
       ConfLevel = confidentialitylevel;
-      ValidExtensions = exts;
+      ForbiddenExtensions = exts;
       CurrentWebUrl = currenturl;
       CurrentSPUserName = currentspusername;
 
@@ -180,7 +180,7 @@ namespace DropBox
               DocumentType = this.GetFileTypeIcon(Path.GetExtension((string)item["FileLeafRef"]).Replace(".", "")),
               DocumentSize = Convert.ToInt64(item["File_x0020_Size"]),
               ConfidentialityLevel = level,
-              LikeImage = new BitmapImage(new Uri(liked ? LikedItImgSource : LikItImgSource, UriKind.Relative)),
+              LikeImage = new BitmapImage(new Uri(liked ? LikedItImgSource : LikeItImgSource, UriKind.Relative)),
               LikeStatus = liked ? LikedItStatus : LikeItStatus,
               LikeCursor = liked ? null : Cursors.Hand
             });
@@ -245,9 +245,9 @@ namespace DropBox
 
     private bool IsValidFileExtension(string ext)
     {
-      if (string.IsNullOrEmpty(ValidExtensions))
+      if (string.IsNullOrEmpty(ForbiddenExtensions))
       { return true; }
-      return !ValidExtensions.Contains(ext);
+      return !ForbiddenExtensions.Contains(ext);
     }
 
     private void SwitchConfidentiality(string confidentiality, Int16 value)
@@ -490,7 +490,7 @@ namespace DropBox
                       DocumentType = this.GetFileTypeIcon(pInfo[0].Replace(".", "")),
                       DocumentSize = size,
                       ConfidentialityLevel = "0",
-                      LikeImage = new BitmapImage(new Uri(LikItImgSource, UriKind.Relative)),
+                      LikeImage = new BitmapImage(new Uri(LikeItImgSource, UriKind.Relative)),
                       LikeStatus = LikeItStatus,
                       LikeCursor = Cursors.Hand
                     };
