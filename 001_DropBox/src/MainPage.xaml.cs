@@ -254,16 +254,16 @@ namespace DropBox
     {
       switch (confidentiality)
       {
-        case "0":
+        case ConfidentialityLevels.EveryOne:
           this.UpdateLabel(EveryOneLbl, value);
           break;
-        case "1":
+        case ConfidentialityLevels.MyColleagues:
           this.UpdateLabel(MyColleaguesLbl, value);
           break;
-        case "3":
+        case ConfidentialityLevels.MyManager:
           this.UpdateLabel(MyManagerLbl, value);
           break;
-        case "2":
+        case ConfidentialityLevels.MyTeam:
           this.UpdateLabel(MyTeamLbl, value);
           break;
       }
@@ -489,7 +489,7 @@ namespace DropBox
                       DocumentName = UploadedFile.Name,
                       DocumentType = this.GetFileTypeIcon(pInfo[0].Replace(".", "")),
                       DocumentSize = size,
-                      ConfidentialityLevel = "0",
+                      ConfidentialityLevel = ConfidentialityLevels.EveryOne,
                       LikeImage = new BitmapImage(new Uri(LikeItImgSource, UriKind.Relative)),
                       LikeStatus = LikeItStatus,
                       LikeCursor = Cursors.Hand
