@@ -60,7 +60,7 @@ namespace PictureGallery
         private TranslateTransform CurrentDraggedTransform = null;
         private short CurrentCanvasPosition = 0;
         private bool isMouseCapture = false;
-        private bool IsInReycleBinZone = false;
+        private bool IsInRecycleBinZone = false;
         private Point CurrentClickPosition;
         private double OriginalXPos;
         private double OriginalYPos;
@@ -211,12 +211,12 @@ namespace PictureGallery
                    (CurrentDraggedTransform.X < (SelectedImage.ActualWidth + CurrentDraggedCanvas.ActualWidth))))
                 {
                     CurrentDraggedCanvas.Opacity = DropOpacity;
-                    IsInReycleBinZone = true;
+                    IsInRecycleBinZone = true;
                 }
                 else
                 {
                     CurrentDraggedCanvas.Opacity = DragOpacity;
-                    IsInReycleBinZone = false;
+                    IsInRecycleBinZone = false;
                 }
             }
         }
@@ -231,9 +231,9 @@ namespace PictureGallery
             CurrentDraggedTransform.Y = OriginalYPos;
 
             CurrentDraggedCanvas.Opacity = NormalOpacity;
-            if(IsInReycleBinZone)
+            if(IsInRecycleBinZone)
             {
-                IsInReycleBinZone = false;
+                IsInRecycleBinZone = false;
                 RecyclePicture();
             }
         }        
@@ -252,7 +252,7 @@ namespace PictureGallery
 
         private void UploadNewPictures_Drop(object sender, DragEventArgs e)
         {
-            bool filesDetucted = false;
+            bool filesDetected = false;
  
             FileInfo[] files = e.Data.GetData(DataFormats.FileDrop) as FileInfo[];
             if (files.Length > 0)
@@ -271,12 +271,12 @@ namespace PictureGallery
                             newFile.Url = TargetList.RootFolder.ServerRelativeUrl + "/" + file.Name;
                             newFile.Overwrite = true;
                             targetFiles.Add(newFile);
-                            filesDetucted = true;
+                            filesDetected = true;
                         }
                     }
                 }
 
-                if (filesDetucted)
+                if (filesDetected)
                     Ctx.ExecuteQueryAsync(FileUploaded, SharePointQueryFailure);
             }
         }
@@ -353,7 +353,7 @@ namespace PictureGallery
             SlideshowStartTimer.Begin();
         }
 
-        private void ShowUpdloadSuccessfull_Completed(object sender, EventArgs e)
+        private void ShowUploadSuccessfull_Completed(object sender, EventArgs e)
         {
             HideUploadSuccessfull.Begin();
         }
@@ -423,7 +423,7 @@ namespace PictureGallery
         private void FileUploaded(object sender, ClientRequestSucceededEventArgs e)
         {
             Dispatcher.BeginInvoke(delegate{
-                ShowUpdloadSuccessfull.Begin();            
+                ShowUploadSuccessfull.Begin();            
             });
         }
 
@@ -587,7 +587,7 @@ namespace PictureGallery
             HideSelectedPicture.Completed += new EventHandler(HideSelectedPicture_Completed);
             ShowSelectedPicture.Completed += new EventHandler(ShowSelectedPicture_Completed);
             ShowUpdateSuccessfull.Completed += new EventHandler(ShowUpdateSuccessfull_Completed);
-            ShowUpdloadSuccessfull.Completed += new EventHandler(ShowUpdloadSuccessfull_Completed);
+            ShowUploadSuccessfull.Completed += new EventHandler(ShowUploadSuccessfull_Completed);
             HideForSelected.Completed += new EventHandler(HideCurrentlySelected_Completed);
             ShowForSelected.Completed += new EventHandler(ShowForSelected_Completed);
             SelectedImage.ImageOpened += new EventHandler<RoutedEventArgs>(SelectedImage_ImageOpened);
