@@ -40,12 +40,11 @@ namespace PictureGallery
 
                         "</View>";
             
-           var camlQuery = new CamlQuery
+           return new CamlQuery
             {
                 ViewXml = viewXml
 
             };
-            return camlQuery;
         }
 
         public static CamlQuery GetPreviousItems(int CurrentIdMin)
@@ -81,12 +80,11 @@ namespace PictureGallery
 
 
 
-            var camlQuery = new CamlQuery
+            return new CamlQuery
             {
                 ViewXml = viewXml
                 
             };
-            return camlQuery;
         }
 
         public static CamlQuery GetAllItems()
@@ -116,12 +114,11 @@ namespace PictureGallery
 
 
 
-            var camlQuery = new CamlQuery
+            return new CamlQuery
             {
                 ViewXml = viewXml
 
             };
-            return camlQuery;
         }
 
     }

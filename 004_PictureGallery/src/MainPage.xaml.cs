@@ -266,7 +266,7 @@ namespace PictureGallery
                         {
                             byte[] contents = new byte[fs.Length];
                             FileCreationInformation newFile = new FileCreationInformation();
-                            int read = fs.Read(contents, 0, (int)fs.Length);
+                            fs.Read(contents, 0, (int)fs.Length);
                             newFile.Content = contents;
                             newFile.Url = TargetList.RootFolder.ServerRelativeUrl + "/" + file.Name;
                             newFile.Overwrite = true;
@@ -405,7 +405,7 @@ namespace PictureGallery
 
         private void RecyclePicture()
         {
-            short PictureId = Convert.ToInt16(GetTargetObjectNumber(((System.Windows.Controls.Image)((Panel)CurrentDraggedCanvas).Children[0]).Name, "_"));
+            short PictureId = Convert.ToInt16(GetTargetObjectNumber(((System.Windows.Controls.Image)CurrentDraggedCanvas.Children[0]).Name, prefix));
             PictureToUpdate = TargetList.GetItemById(PictureGalleryItems[PictureId].Id);
             PictureToUpdate.Recycle();
             Ctx.ExecuteQueryAsync(PictureRecycled, SharePointQueryFailure);
@@ -432,7 +432,7 @@ namespace PictureGallery
             Dispatcher.BeginInvoke(delegate
             {
                 //Recycled picture is removed from pictures collection, so it required to "go to next" and re-load gallery
-                ((System.Windows.Controls.Image)((Panel)CurrentDraggedCanvas).Children[0]).Source = null;
+                ((System.Windows.Controls.Image)CurrentDraggedCanvas.Children[0]).Source = null;
                 RestartShow(true);
             });        
         }
