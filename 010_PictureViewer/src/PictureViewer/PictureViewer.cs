@@ -47,7 +47,7 @@ namespace DorraRen.PictureViewer.PictureViewer
             EditorPartCollection existingEditorParts = base.CreateEditorParts();
 
             return new EditorPartCollection(
-              existingEditorParts, (ICollection)editorParts);
+              existingEditorParts, editorParts);
         }
 
         public string SiverLightAppRenderString()
