@@ -1,4 +1,4 @@
-namespace SPFormsDesigner._12.Resources {
+namespace SPFormsDesigner.Resources {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     internal class SPFormsDesigner {
@@ -15,7 +15,7 @@ namespace SPFormsDesigner._12.Resources {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("SPFormsDesigner._12.Resources.SPFormsDesigner", typeof(SPFormsDesigner).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("SPFormsDesigner.Resources.SPFormsDesigner", typeof(SPFormsDesigner).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
