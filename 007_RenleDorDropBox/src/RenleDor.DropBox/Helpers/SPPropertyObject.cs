@@ -30,11 +30,11 @@ namespace RenleDor.DropBox.Helpers
             }
             if (SPObject is SPFolder)
             {
-                SPFolder oSite = SPObject as SPFolder;
-                if (oSite.Properties[PropertyName] == null)
+                SPFolder oFolder = SPObject as SPFolder;
+                if (oFolder.Properties[PropertyName] == null)
                     return string.Empty;
                 else
-                    return oSite.Properties[PropertyName].ToString();
+                    return oFolder.Properties[PropertyName].ToString();
             }
 
             if (SPObject is SPWebApplication)

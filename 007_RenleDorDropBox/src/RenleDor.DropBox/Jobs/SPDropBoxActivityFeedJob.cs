@@ -56,8 +56,8 @@ namespace RenleDor.DropBox.Jobs
 
         private void ProcessFeeds(SPWeb Web)
         {
-            ActivityGatherer st = new ActivityGatherer(Web);
-            List<UserActivity> PendingActivities = st.GetPendingActivities();
+            ActivityGatherer gatherer = new ActivityGatherer(Web);
+            List<UserActivity> PendingActivities = gatherer.GetPendingActivities();
             foreach (UserActivity PendingActivity in PendingActivities)
             {
                 try
@@ -86,7 +86,7 @@ namespace RenleDor.DropBox.Jobs
                     Logger.LogError(Logger.LOGCATEGORY_FEED,ex.Message);
                 }
             }
-            st.Recycle();
+            gatherer.Recycle();
         }
 
         public ActivityEvent CreateActivity(UserProfile OwnerProfile, UserProfile PublisherProfile, ActivityType ActivityType, string DocumentName, string DocumentId)

@@ -96,8 +96,8 @@ namespace RenleDor.DropBox.Features.DropBox
 
         private void AddFields()
         {
-            string FieldGuid = SPFieldType.Text.ToString();
-            SPField NewField = List.Fields.CreateNewField(FieldGuid, "ConfidentialityLevel");
+            string FieldTypeName = SPFieldType.Text.ToString();
+            SPField NewField = List.Fields.CreateNewField(FieldTypeName, "ConfidentialityLevel");
             List.Fields.Add(NewField);
             NewField = List.Fields["ConfidentialityLevel"];
             NewField.DefaultValue = "0";
@@ -115,11 +115,11 @@ namespace RenleDor.DropBox.Features.DropBox
 
         private void AddEventReceiverToList(SPEventReceiverType type)
         {
-            SPEventReceiverDefinition ahEvent = List.EventReceivers.Add();
-            ahEvent.Type = type;
-            ahEvent.Assembly = "RenleDor.DropBox, Version=1.0.0.0, Culture=neutral, PublicKeyToken=c9df45fabad0b6fe";
-            ahEvent.Class = "RenleDor.DropBox.Events.DropBoxItemEvents";
-            ahEvent.Update();
+            SPEventReceiverDefinition receiver = List.EventReceivers.Add();
+            receiver.Type = type;
+            receiver.Assembly = "RenleDor.DropBox, Version=1.0.0.0, Culture=neutral, PublicKeyToken=c9df45fabad0b6fe";
+            receiver.Class = "RenleDor.DropBox.Events.DropBoxItemEvents";
+            receiver.Update();
         }
 
         private void AddEvents()
