@@ -62,12 +62,10 @@ namespace RenleDor.DropBox.Helpers
 
         public static SPPropertyBag GetPropertyBag(SPFarm SPObject, string PropertyName)
         {
-            SPFarm oFarm = SPObject;
-
-            if (oFarm.Properties[PropertyName] == null)
+            if (SPObject.Properties[PropertyName] == null)
                 return null;
             else
-                return oFarm.Properties[PropertyName] as SPPropertyBag;
+                return SPObject.Properties[PropertyName] as SPPropertyBag;
             
         }
 

@@ -73,8 +73,7 @@ namespace RenleDor.DropBox.webcontrols
 				{
 					if (IsOwner)
 					{
-						SPFolderCollection folders1 = theList.RootFolder.SubFolders[UserRootFolder].SubFolders;
-						UserFolder = folders1.Add(CleanWatchedUserName);
+						UserFolder = theList.RootFolder.SubFolders[UserRootFolder].SubFolders.Add(CleanWatchedUserName);
 
 					}
 				}
