@@ -83,7 +83,7 @@ namespace RenleDor.DropBox.Events
             if (!string.IsNullOrEmpty(SPPropertyObject<SPWebApplication>.GetProperty(properties.Web.Site.WebApplication, "DropBoxActivityFeedActivated")))
                 switch (properties.ListItem["ConfidentialityLevel"].ToString())
                 {
-                    case "1":
+                    case ConfidentialityLevels.MyColleagues:
                         //Add an entry to the activity feed
                         ActivityGatherer oAG = new ActivityGatherer(properties.Web);
                         oAG.AddActivity(properties.Web.GetNonClaimUserLogin(), properties.ListItemId.ToString(), properties.ListItem.File.Name);

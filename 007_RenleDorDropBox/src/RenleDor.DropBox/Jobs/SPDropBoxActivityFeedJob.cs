@@ -101,7 +101,7 @@ namespace RenleDor.DropBox.Jobs
             // Create an ActivityEvent
             ActivityEvent activity = ActivityEvent.CreateActivityEvent(activityManager, ActivityType.ActivityTypeId, OwnerEntity, PublisherEntity);
             activity.Name = ActivityType.ActivityTypeName;
-            activity.ItemPrivacy = 1;
+            activity.ItemPrivacy = (int)Privacy.Public;
             activity.Owner = OwnerEntity;  // can be different from who publishes the content
             activity.Publisher = PublisherEntity;
 

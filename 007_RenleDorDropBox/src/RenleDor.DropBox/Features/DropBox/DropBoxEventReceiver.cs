@@ -100,7 +100,7 @@ namespace RenleDor.DropBox.Features.DropBox
             SPField NewField = List.Fields.CreateNewField(FieldTypeName, "ConfidentialityLevel");
             List.Fields.Add(NewField);
             NewField = List.Fields["ConfidentialityLevel"];
-            NewField.DefaultValue = "0";
+            NewField.DefaultValue = ConfidentialityLevels.EveryOne;
             NewField.Hidden = true;
             NewField.Update();
         }
