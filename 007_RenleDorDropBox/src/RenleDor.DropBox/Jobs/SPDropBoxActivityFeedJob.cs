@@ -56,8 +56,8 @@ namespace RenleDor.DropBox.Jobs
 
         private void ProcessFeeds(SPWeb Web)
         {
-            ActivityGatherer st = new ActivityGatherer(Web);
-            List<UserActivity> PendingActivities = st.GetPendingActivities();
+            ActivityGatherer gatherer = new ActivityGatherer(Web);
+            List<UserActivity> PendingActivities = gatherer.GetPendingActivities();
             foreach (UserActivity PendingActivity in PendingActivities)
             {
                 try
@@ -86,7 +86,7 @@ namespace RenleDor.DropBox.Jobs
                     Logger.LogError(Logger.LOGCATEGORY_FEED,ex.Message);
                 }
             }
-            st.Recycle();
+            gatherer.Recycle();
         }
 
         public ActivityEvent CreateActivity(UserProfile OwnerProfile, UserProfile PublisherProfile, ActivityType ActivityType, string DocumentName, string DocumentId)
@@ -101,7 +101,7 @@ namespace RenleDor.DropBox.Jobs
             // Create an ActivityEvent
             ActivityEvent activity = ActivityEvent.CreateActivityEvent(activityManager, ActivityType.ActivityTypeId, OwnerEntity, PublisherEntity);
             activity.Name = ActivityType.ActivityTypeName;
-            activity.ItemPrivacy = 1;
+            activity.ItemPrivacy = (int)Privacy.Public;
             activity.Owner = OwnerEntity;  // can be different from who publishes the content
             activity.Publisher = PublisherEntity;
 

@@ -30,11 +30,11 @@ namespace RenleDor.DropBox.Helpers
             }
             if (SPObject is SPFolder)
             {
-                SPFolder oSite = SPObject as SPFolder;
-                if (oSite.Properties[PropertyName] == null)
+                SPFolder oFolder = SPObject as SPFolder;
+                if (oFolder.Properties[PropertyName] == null)
                     return string.Empty;
                 else
-                    return oSite.Properties[PropertyName].ToString();
+                    return oFolder.Properties[PropertyName].ToString();
             }
 
             if (SPObject is SPWebApplication)
@@ -62,12 +62,10 @@ namespace RenleDor.DropBox.Helpers
 
         public static SPPropertyBag GetPropertyBag(SPFarm SPObject, string PropertyName)
         {
-            SPFarm oFarm = SPObject;
-
-            if (oFarm.Properties[PropertyName] == null)
+            if (SPObject.Properties[PropertyName] == null)
                 return null;
             else
-                return oFarm.Properties[PropertyName] as SPPropertyBag;
+                return SPObject.Properties[PropertyName] as SPPropertyBag;
             
         }
 
