@@ -36,12 +36,10 @@ namespace RenleDor.XsltHelper.Helpers
                         case Constants.BusinessDataListWebPart:
                         case Constants.BusinessDataDetailsWebPart:
                         case Constants.BusinessDataAssociationWebPart:
-                            var dwpsp2013 = wp as BusinessDataWebPart;
-                            ShowBindings(dwpsp2013);
+                            ShowBindings(wp as BusinessDataWebPart);
                             break;
                         case Constants.ContentByQueryWebPart:
-                            var dwpsp2013d = wp as SCWP.ContentByQueryWebPart;
-                            ShowBindings(dwpsp2013d);
+                            ShowBindings(wp as SCWP.ContentByQueryWebPart);
                             break;
 
 
