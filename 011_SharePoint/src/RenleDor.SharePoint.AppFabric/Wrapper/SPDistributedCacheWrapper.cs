@@ -25,47 +25,47 @@ namespace RenleDor.SharePoint.AppFabric.Wrapper
                     if (_Cache == null)
                     {
                         List<string> CacheHosts = null;
-                        var CacheConfigSection = ConfigHelper.GetConfiguration();
-                        if (CacheConfigSection == null)
+                        var StoredConfig = ConfigHelper.GetConfiguration();
+                        if (StoredConfig == null)
                         {
                             CacheHosts = ConfigHelper.GetDistributedCacheHosts();
-                            CacheConfigSection = new CacheConfig();
+                            StoredConfig = new CacheConfig();
                         }
                         else
-                            CacheHosts = CacheConfigSection.CacheServers;
+                            CacheHosts = StoredConfig.CacheServers;
 
                         if (CacheHosts.Count == 0)
                             throw new SPDistributedCacheWrapperNoService();
 
                         List<DataCacheServerEndpoint> DataCacheServers = new List<DataCacheServerEndpoint>();
                         foreach (var Server in CacheHosts)
-                            DataCacheServers.Add(new DataCacheServerEndpoint(Server, Convert.ToInt32(CacheConfigSection.CachePort ?? SPDistributedCacheWrapper.AppFabricServerPort)));
+                            DataCacheServers.Add(new DataCacheServerEndpoint(Server, Convert.ToInt32(StoredConfig.CachePort ?? SPDistributedCacheWrapper.AppFabricServerPort)));
 
-                        DataCacheFactoryConfiguration CacheFactorConfig = new DataCacheFactoryConfiguration();
-                        CacheFactorConfig.Servers = DataCacheServers;
+                        DataCacheFactoryConfiguration CacheFactoryConfig = new DataCacheFactoryConfiguration();
+                        CacheFactoryConfig.Servers = DataCacheServers;
 
                         DataCacheLocalCacheProperties LocalCacheConfig = null;
-                        if (SPCacheConfig.LocalCacheEnabled || CacheConfigSection.LocalCacheEnabled)
+                        if (SPCacheConfig.LocalCacheEnabled || StoredConfig.LocalCacheEnabled)
                         {
-                            if (SPCacheConfig.LocalCacheNotificationPolicyEnabled || CacheConfigSection.LocalCacheNotificationPolicyEnabled)
+                            if (SPCacheConfig.LocalCacheNotificationPolicyEnabled || StoredConfig.LocalCacheNotificationPolicyEnabled)
                             {
-                                DataCacheNotificationProperties cachenotificationProperties = new DataCacheNotificationProperties(10000, CacheConfigSection.LocalCacheNotificationPolicyEnabled == true ? CacheConfigSection.NotificationPolling : SPCacheConfig.LocalCacheNotifcationPolling);
-                                CacheFactorConfig.NotificationProperties = cachenotificationProperties;
-                                LocalCacheConfig = new DataCacheLocalCacheProperties(SPCacheConfig.ObjectCount, CacheConfigSection.LocalCacheEnabled == true ? CacheConfigSection.LocalTimeOut : SPCacheConfig.LocalTimeout, DataCacheLocalCacheInvalidationPolicy.NotificationBased);
+                                DataCacheNotificationProperties cachenotificationProperties = new DataCacheNotificationProperties(10000, StoredConfig.LocalCacheNotificationPolicyEnabled == true ? StoredConfig.NotificationPolling : SPCacheConfig.LocalCacheNotifcationPolling);
+                                CacheFactoryConfig.NotificationProperties = cachenotificationProperties;
+                                LocalCacheConfig = new DataCacheLocalCacheProperties(SPCacheConfig.ObjectCount, StoredConfig.LocalCacheEnabled == true ? StoredConfig.LocalTimeOut : SPCacheConfig.LocalTimeout, DataCacheLocalCacheInvalidationPolicy.NotificationBased);
                             }
                             else
                             {
-                                LocalCacheConfig = new DataCacheLocalCacheProperties(SPCacheConfig.ObjectCount, CacheConfigSection.LocalCacheEnabled == true ? CacheConfigSection.LocalTimeOut : SPCacheConfig.LocalTimeout, DataCacheLocalCacheInvalidationPolicy.TimeoutBased);
+                                LocalCacheConfig = new DataCacheLocalCacheProperties(SPCacheConfig.ObjectCount, StoredConfig.LocalCacheEnabled == true ? StoredConfig.LocalTimeOut : SPCacheConfig.LocalTimeout, DataCacheLocalCacheInvalidationPolicy.TimeoutBased);
                             }
                         }
                         else
                             LocalCacheConfig = new DataCacheLocalCacheProperties();
 
-                        CacheFactorConfig.LocalCacheProperties = LocalCacheConfig;
+                        CacheFactoryConfig.LocalCacheProperties = LocalCacheConfig;
 
-                        _DataCacheFactory = new DataCacheFactory(CacheFactorConfig);
+                        _DataCacheFactory = new DataCacheFactory(CacheFactoryConfig);
 
-                        _Cache = !string.IsNullOrEmpty(CacheConfigSection.CacheName) ? _DataCacheFactory.GetCache(CacheConfigSection.CacheName) : _DataCacheFactory.GetCache(SPCacheConfig.CacheName);
+                        _Cache = !string.IsNullOrEmpty(StoredConfig.CacheName) ? _DataCacheFactory.GetCache(StoredConfig.CacheName) : _DataCacheFactory.GetCache(SPCacheConfig.CacheName);
                     }
                 }
 
