@@ -49,10 +49,10 @@ namespace RenleDor.Helpers
         /// <returns>Message d'erreur (null si succès)</returns>
         public string AddModerators(string Moderators)
         {
-            return AddPropetyToWeb(RatingModeratorsKey, Moderators);
+            return AddPropertyToWeb(RatingModeratorsKey, Moderators);
         }
 
-        private string AddPropetyToWeb(string Key, string Value)
+        private string AddPropertyToWeb(string Key, string Value)
         {
             string Ret = null;
             bool currentAllowUnsafe = CurrentWeb.AllowUnsafeUpdates;
@@ -87,7 +87,7 @@ namespace RenleDor.Helpers
         {
             return CurrentWeb.Properties[RatingModeratorsKey] != null ? CurrentWeb.Properties[RatingModeratorsKey].ToString() : ""; 
         }
-        public string GetAddApprovalTaskListID()
+        public string GetApprovalTaskListID()
         {
             string TaskListId=CurrentWeb.Properties[ApprovalTaskListIDKey] != null ? CurrentWeb.Properties[ApprovalTaskListIDKey].ToString() : ""; 
             
@@ -227,7 +227,7 @@ namespace RenleDor.Helpers
         /// <returns>Message d'erreur (null si succès)</returns>
         public string AddApprovalTaskListID(string TaskListId)
         {
-            return AddPropetyToWeb(ApprovalTaskListIDKey,TaskListId);
+            return AddPropertyToWeb(ApprovalTaskListIDKey,TaskListId);
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace RenleDor.Helpers
         /// <returns>Message d'erreur (null si succès)</returns>
         public string AddValidationAreas(string ValidationAreas)
         {
-            return AddPropetyToWeb(RatingValidationAreasKey, ValidationAreas);
+            return AddPropertyToWeb(RatingValidationAreasKey, ValidationAreas);
         }
 
         /// <summary>
@@ -286,8 +286,8 @@ namespace RenleDor.Helpers
             Guid TaskListId;
 
             //Récupération de la liste des tâches de validation seulement si elle n'est pas nulle (c'est le fait si le module n'est pas configuré pour gérer la modération des notes)
-            if (!string.IsNullOrEmpty(GetAddApprovalTaskListID()))
-                TaskListId = new Guid(GetAddApprovalTaskListID());
+            if (!string.IsNullOrEmpty(GetApprovalTaskListID()))
+                TaskListId = new Guid(GetApprovalTaskListID());
             else
                 //Sortie anticipée du module...
                 return;

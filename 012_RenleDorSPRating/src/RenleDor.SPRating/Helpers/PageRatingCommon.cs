@@ -136,7 +136,7 @@ namespace RenleDor.Helpers
         public const string UrlField = "Title";
         public const string VoteHistoryInternalName = "RateStorage";
         public const string RateValueInternalName = "RateValue";
-        public const string RateStorageInternaName = "RateStorage";
+        public const string RateStorageInternalName = "RateStorage";
         public const string RateCommentsInternalName = "RateComments";
         public const string ItemField = "Item";
         public const string UserField = "User";

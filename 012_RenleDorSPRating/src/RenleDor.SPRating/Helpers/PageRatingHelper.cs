@@ -39,7 +39,7 @@ namespace RenleDor.Helpers
       public static bool PageRatingListExists(ref SPList ResultList, SPWeb CurrentWeb)
       {
           SPList TargetList = null;
-          SPSecurity.CodeToRunElevated Foo = delegate()
+          SPSecurity.CodeToRunElevated GetTargetList = delegate()
           {
               //The web is opened again under elevated privileges
               using (SPSite Site = new SPSite(CurrentWeb.Url))
@@ -53,7 +53,7 @@ namespace RenleDor.Helpers
 
           try
           {
-              SPSecurity.RunWithElevatedPrivileges(Foo);
+              SPSecurity.RunWithElevatedPrivileges(GetTargetList);
               ResultList = TargetList;
               return true;
           }
@@ -89,10 +89,10 @@ namespace RenleDor.Helpers
                             Guid ResultListGuid = Web.Lists.Add(RatingConstants.PageRatingListName, "", SPListTemplateType.GenericList);
                             ResultList = Web.Lists[ResultListGuid];
                             ResultList.Hidden = true;
-                            SPField ResultFieldClass = LocalWeb.Fields[new Guid("3432A932-642A-4ba1-B6F2-884316712535")];
-                            SPField UrlClass = LocalWeb.Fields[new Guid("B09C56CD-E2A8-4cc9-940C-2B5DE0CFE3CB")];
-                            ResultList.Fields.Add(ResultFieldClass);
-                            ResultList.Fields.Add(UrlClass);
+                            SPField RateValueField = LocalWeb.Fields[new Guid("3432A932-642A-4ba1-B6F2-884316712535")];
+                            SPField RateStorageField = LocalWeb.Fields[new Guid("B09C56CD-E2A8-4cc9-940C-2B5DE0CFE3CB")];
+                            ResultList.Fields.Add(RateValueField);
+                            ResultList.Fields.Add(RateStorageField);
                             ResultList.Update();               
                         }
                         catch
@@ -162,20 +162,20 @@ namespace RenleDor.Helpers
         {
             string PageUrl = GetPageUrl(UrlBehavior, Page);
             
-            string Goal = "prcomment";
+            string CommentClass = "prcomment";
             ModeratorHelper Moderator = new ModeratorHelper(SPContext.Current.Web);
             bool UserIsModerator = Moderator.UserIsModerator();
-            bool GoAwaaaay = false;
+            bool ValidationRequired = false;
 
             //validation required on pages, or validation required for anonymous users and the user is anonymous
             if (Moderator.IsValidationRequiredOnPages() || Moderator.IsValidationRequiredForAnonymous() && SPContext.Current.Web.CurrentUser == null)
             {
-                GoAwaaaay = true;
+                ValidationRequired = true;
             }
 
-            if (GoAwaaaay && !UserIsModerator)
+            if (ValidationRequired && !UserIsModerator)
             {
-                Goal = "CommentNotApproved";
+                CommentClass = "CommentNotApproved";
             }
             
             StringBuilder ClientCheck = new StringBuilder();
@@ -260,7 +260,7 @@ namespace RenleDor.Helpers
             //AdjustDom
             ClientCheck.Append("function AdjustDom(average,numberofvotes)");
             ClientCheck.Append("{ ");
-            if (!GoAwaaaay || UserIsModerator)
+            if (!ValidationRequired || UserIsModerator)
             {
                 ClientCheck.Append("           $('#UserParticipation').text('" 
                     + RatingMessages.GetTranslatedMessage("RatingApplied", SPContext.Current.Web.Language) 
@@ -331,7 +331,7 @@ namespace RenleDor.Helpers
                 ClientCheck.Append("                           var NewCell=document.createElement('TD');");
                 ClientCheck.Append("                           NewCell.setAttribute('class','prcomment');");
                 ClientCheck.Append("                           NewCell.innerHTML='<div id=\"CurrentUserComment\"><table width=\"100%\"><tr><td title=\"" +
-                                        System.DateTime.Now.ToShortDateString() + "\" class=\"" + Goal +
+                                        System.DateTime.Now.ToShortDateString() + "\" class=\"" + CommentClass +
                                         "\">« '+document.getElementById('RatingCommentBoxTxtArea').value.replace(/</g,'&lt;')+' » '+'<i>" 
                                         + RatingMessages.GetTranslatedMessage("By", SPContext.Current.Web.Language) 
                                         + " " + CurrentUserFullName + "'+'</i>|</td><td class=ms-vb><a title=\"" 

@@ -21,8 +21,8 @@ namespace RenleDor.Provisioning
         public override void Provision(SPWebProvisioningProperties props)
         {
             //This can be used creating custom content during site and site collection Provisioning
-            SPList list = null;
-            SPWeb tmpWeb = null;
+            SPList discussionBoard = null;
+            SPWeb rootWeb = null;
             
             // setting the local SPWeb instance
             Web = props.Web; 
@@ -31,13 +31,13 @@ namespace RenleDor.Provisioning
             Web.ApplyWebTemplate("STS#0");
             if (Web.IsRootWeb)
             {
-                tmpWeb = Web;
+                rootWeb = Web;
                 //Activating our Site Collection Features
                 Web.Site.Features.Add(new Guid("593ee132-558f-4bf9-82b9-f862fbd28e79"));
             }
             else
             {
-                tmpWeb = Web.Site.RootWeb;
+                rootWeb = Web.Site.RootWeb;
             }
             //Activating our Site Features
             Web.Features.Add(new Guid("8c0cd022-afa0-4f1b-9bbe-4f128c0cf4b3"));
@@ -45,9 +45,9 @@ namespace RenleDor.Provisioning
 
             //Finding and assigning our custom content types to the libraries in the default STS site definition
             string pageName = RatingMessages.GetTranslatedMessage("WelcomePage", Web.Language);
-            SPContentType documentCT = tmpWeb.ContentTypes[new SPContentTypeId("0x0101001B940DAB6AD6487085FD25BA3A462A9F")];//"RatedDocument"
-            SPContentType pictureCT = tmpWeb.ContentTypes[new SPContentTypeId("0x010500C75398956C1B43528B50870D70C4503A")];//"RatedPicture"
-            SPContentType pageCT = tmpWeb.ContentTypes[new SPContentTypeId("0x01020089E0229BB78144bbAD0B3CECE9B17216")];//"RatedPage"
+            SPContentType documentCT = rootWeb.ContentTypes[new SPContentTypeId("0x0101001B940DAB6AD6487085FD25BA3A462A9F")];//"RatedDocument"
+            SPContentType pictureCT = rootWeb.ContentTypes[new SPContentTypeId("0x010500C75398956C1B43528B50870D70C4503A")];//"RatedPicture"
+            SPContentType pageCT = rootWeb.ContentTypes[new SPContentTypeId("0x01020089E0229BB78144bbAD0B3CECE9B17216")];//"RatedPage"
             SPContentType ctToAssign = null;
             
             SPListCollection listCol = Web.Lists;
@@ -70,7 +70,7 @@ namespace RenleDor.Provisioning
                             break;
                         //Catching the sitePages for modification
                         case SPListTemplateType.DiscussionBoard:
-                            list = doclib;
+                            discussionBoard = doclib;
                             break;
                         //Dont do anything about these lists
                         case SPListTemplateType.Survey:
@@ -97,11 +97,11 @@ namespace RenleDor.Provisioning
 
             // now switch the team site LandingPage with a modified page including our ControlPanel
             //Saving current site pages list information
-            string listUrl = list.RootFolder.Url;
-            string listTitle = list.Title;
-            string listDescription = list.Description;
+            string listUrl = discussionBoard.RootFolder.Url;
+            string listTitle = discussionBoard.Title;
+            string listDescription = discussionBoard.Description;
             //Deleting Site Pages list
-            list.Delete();
+            discussionBoard.Delete();
             //Create new SitePages library with our definition
             Guid newListID = Web.Lists.Add(listTitle, listDescription, listUrl, "593ee132-558f-4bf9-82b9-f862fbd28e79", (int)SPListTemplateType.DiscussionBoard, "");
             //Show it on the Quick launch
@@ -126,7 +126,7 @@ namespace RenleDor.Provisioning
                 voteWebPart.Stars = PageRatingWebPart.StarsSize.Medium;
                 voteWebPart.CommentBackGroundColor = PageRatingWebPart.CommentBackGroundColors.LighGrey;
                 voteWebPart.ViewCommentsInPage = true;
-                int voteWebPartID = newWelcomePage.Item.ID;
+                int welcomePageItemId = newWelcomePage.Item.ID;
                 WikiEditPage.InsertWebPartIntoWikiPage(newWelcomePage, voteWebPart, 0);
                 voteWebPart.AllowComments = true;
 
@@ -136,12 +136,12 @@ namespace RenleDor.Provisioning
                 showWebPart.ShowSite = false;
                 showWebPart.QueryScope = ShowRatingsWebPart.QueryScopeEnum.Site;
 
-                SPListItem pageItem = sitePagesList.GetItemById(voteWebPartID);
+                SPListItem pageItem = sitePagesList.GetItemById(welcomePageItemId);
                 int cutLenght = pageItem["WikiField"].ToString().Length;
                 WikiEditPage.InsertWebPartIntoWikiPage(newWelcomePage, showWebPart, cutLenght);
 
                 // now adding a pretty layout with columns for the message and the webparts
-                SPListItem pageItem2 = sitePagesList.GetItemById(voteWebPartID);
+                SPListItem pageItem2 = sitePagesList.GetItemById(welcomePageItemId);
                 string pageContent = pageItem2["WikiField"].ToString();
                 pageItem2["WikiField"] = "<table><tr style='vertical-align:top;'><td width='60%'><h1 class=\"ms-rteElement-H1B\" style=\"margin-bottom:0px\"><span><span>" + RatingMessages.GetTranslatedMessage("WelcomeMessage", Web.Language) + "</span></span></h1></td><td>" + pageContent.Substring(0, cutLenght) + "<br/>" + pageContent.Substring(cutLenght) + "</td></tr></table>";
                 

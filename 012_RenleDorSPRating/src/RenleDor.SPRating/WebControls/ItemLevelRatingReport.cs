@@ -14,7 +14,7 @@ namespace RenleDor.WebControls
         #region Internal properties
         private Guid ListGuid;
         private Guid StorageField;
-        private Guid TargetField;
+        private Guid RateValueField;
         private uint Language = 0;
         private SPList TargetList = null;
         private SPListItem Itm = null;
@@ -78,9 +78,9 @@ namespace RenleDor.WebControls
 
                                     Itm[StorageField] = null;
                                     if (((int)TargetList.BaseTemplate) != 301)
-                                        Itm[TargetField] = null;
+                                        Itm[RateValueField] = null;
                                     else
-                                        Itm[TargetField] = "(0)";
+                                        Itm[RateValueField] = "(0)";
 
                                     Itm.SystemUpdate(true);
 
@@ -197,7 +197,7 @@ namespace RenleDor.WebControls
             int ApprovalIndex = 0;
 
             //create html table
-            if (Itm != null && Itm[StorageField] != null && Itm[TargetField] != null)
+            if (Itm != null && Itm[StorageField] != null && Itm[RateValueField] != null)
             {
 
                 HtmlTable TargetHtmlTable = new HtmlTable();
@@ -363,7 +363,7 @@ namespace RenleDor.WebControls
             TargetList = SPContext.Current.Web.Lists[ListGuid];
 
             StorageField = TargetList.Fields.GetFieldByInternalName("RateStorage").Id;
-            TargetField = TargetList.Fields.GetFieldByInternalName("RateValue").Id;
+            RateValueField = TargetList.Fields.GetFieldByInternalName("RateValue").Id;
 
             ItemId = Convert.ToInt32(Page.Request.QueryString["Id"]);
 

@@ -40,7 +40,7 @@ namespace RenleDor.WebControls
             get { return _TargetList; }
             set { _TargetList = value; }
         }
-        Guid TitleDisplayName;
+        Guid TitleField;
         Guid StorageField;
         public enum Behavior
         {
@@ -70,7 +70,7 @@ namespace RenleDor.WebControls
             VoteTable = new DataTable();
             if (this.ReportBehavior == Behavior.List || this.ReportBehavior == Behavior.Page)
             {
-                TitleDisplayName = TargetList.Fields.GetFieldByInternalName("Title").Id;
+                TitleField = TargetList.Fields.GetFieldByInternalName("Title").Id;
                 StorageField = TargetList.Fields.GetFieldByInternalName("RateStorage").Id;
             }
             else
@@ -151,12 +151,12 @@ namespace RenleDor.WebControls
                             itemName = QueryResult.File.Name;
                         else
                         {
-                            itemName = (QueryResult[TitleDisplayName] == null) ? "" : QueryResult[TitleDisplayName].ToString();
+                            itemName = (QueryResult[TitleField] == null) ? "" : QueryResult[TitleField].ToString();
                         }
                         itemTitle = SPContext.Current.Web.Url + "/" + QueryResult.Url;
                     }
                     else
-                        itemTitle = QueryResult[TitleDisplayName].ToString();
+                        itemTitle = QueryResult[TitleField].ToString();
                     if (QueryResult[StorageField] != null)
                     {
                         Votes = VoteHandler.UnserializeUserVotes(QueryResult[StorageField].ToString());

@@ -102,7 +102,7 @@ namespace RenleDor.WebParts
         {
             try
             {
-                SPList ZKDB = SPContext.Current.Web.Lists[new Guid(TargetList)];
+                SPList TaskList = SPContext.Current.Web.Lists[new Guid(TargetList)];
                 return true;
             }
             catch

@@ -97,14 +97,14 @@ namespace RenleDor.WebServices
 
                             using (UserVoteXmlHandler VoteHandler = new UserVoteXmlHandler())
                             {
-                                object StoredVotes = PageItem[RatingConstants.RateStorageInternaName];
+                                object StoredVotes = PageItem[RatingConstants.RateStorageInternalName];
                                 List<UserVote> Votes = VoteHandler.UnserializeUserVotes(StoredVotes == null ? null : StoredVotes.ToString());
                                 //Vote 0 is a comment without a rating: the user's earlier vote stays
                                 UserVote Previous = VoteHandler.FindUserVote(Votes, LoginName);
                                 if (Vote == 0 && Previous != null)
                                     Vote = Previous.Vote;
 
-                                PageItem[RatingConstants.RateStorageInternaName] = VoteHandler.SerializeUserVote(new Uri(new Uri(WebUrl), Page).AbsoluteUri, null, null,
+                                PageItem[RatingConstants.RateStorageInternalName] = VoteHandler.SerializeUserVote(new Uri(new Uri(WebUrl), Page).AbsoluteUri, null, null,
                                     Votes, LoginName, FullName, Vote, CommentText, CommentApproved, Web);
 
                                 List<UserVote> RatedVotes = Rated(Votes);
@@ -171,12 +171,12 @@ namespace RenleDor.WebServices
                     {
                         SPList ResultList = GetList(Web, ListUrl);
                         SPListItem Item = ResultList == null ? null : FindItem(ResultList);
-                        if (Item == null || Item[RatingConstants.RateStorageInternaName] == null)
+                        if (Item == null || Item[RatingConstants.RateStorageInternalName] == null)
                             return;
 
                         using (UserVoteXmlHandler VoteHandler = new UserVoteXmlHandler())
                         {
-                            List<UserVote> Votes = VoteHandler.UnserializeUserVotes(Item[RatingConstants.RateStorageInternaName].ToString());
+                            List<UserVote> Votes = VoteHandler.UnserializeUserVotes(Item[RatingConstants.RateStorageInternalName].ToString());
                             UserVote Vote = VoteHandler.FindUserVote(Votes, Login);
                             if (Vote == null)
                                 return;
@@ -185,7 +185,7 @@ namespace RenleDor.WebServices
                             Web.AllowUnsafeUpdates = true;
                             try
                             {
-                                Item[RatingConstants.RateStorageInternaName] = VoteHandler.SerializeUserVote(Web.Url, ResultList.ID.ToString(), Item.ID.ToString(),
+                                Item[RatingConstants.RateStorageInternalName] = VoteHandler.SerializeUserVote(Web.Url, ResultList.ID.ToString(), Item.ID.ToString(),
                                     Votes, Vote.LoginName, Vote.FullName, Vote.Vote, Approve ? Vote.Comment : "", true, null);
                                 Item.SystemUpdate(false);
                             }
@@ -286,7 +286,7 @@ namespace RenleDor.WebServices
                             return;
 
                         Result[2] = PageItem.ID.ToString();
-                        object StoredVotes = PageItem[RatingConstants.RateStorageInternaName];
+                        object StoredVotes = PageItem[RatingConstants.RateStorageInternalName];
                         using (UserVoteXmlHandler VoteHandler = new UserVoteXmlHandler())
                         {
                             Votes = VoteHandler.UnserializeUserVotes(StoredVotes == null ? null : StoredVotes.ToString());

@@ -16,19 +16,19 @@ namespace RenleDor.WebServices
     [DataContract]
     public class RatingStats
     {
-        int r;
+        int _RatingAverage;
         [DataMember]
         public int RatingAverage
         {
-            get { return r; }
-            set { r = value; }
+            get { return _RatingAverage; }
+            set { _RatingAverage = value; }
         }
-        int s;
+        int _RatingCount;
         [DataMember]
         public int RatingCount
         {
-            get { return s; }
-            set { s = value; }
+            get { return _RatingCount; }
+            set { _RatingCount = value; }
         }
     }
 }
