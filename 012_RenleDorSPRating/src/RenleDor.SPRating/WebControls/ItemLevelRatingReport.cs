@@ -77,7 +77,7 @@ namespace RenleDor.WebControls
                                     SPListItem  Itm = Web.Lists[TargetList.ID].GetItemById(ItemId);
 
                                     Itm[StorageField] = null;
-                                    if (((int)TargetList.BaseTemplate) != 301)
+                                    if (TargetList.BaseTemplate != SPListTemplateType.Posts)
                                         Itm[RateValueField] = null;
                                     else
                                         Itm[RateValueField] = "(0)";

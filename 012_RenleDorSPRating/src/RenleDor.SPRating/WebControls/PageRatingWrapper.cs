@@ -24,7 +24,7 @@ namespace RenleDor.WebControls
         protected override void OnPreRender(EventArgs e)
         {
             base.OnPreRender(e);
-            StarSizeValue = 30;
+            StarSizeValue = RatingConstants.NormalStarSize;
             if (!this.Page.ClientScript.IsClientScriptBlockRegistered("PageRatingScript"))
             {
                 CssRegistration NewCss = new CssRegistration();

@@ -191,13 +191,13 @@ namespace RenleDor.WebParts
             switch (Stars)
             {
                 case StarsSize.Big:
-                    StarSizeValue = 30;
+                    StarSizeValue = RatingConstants.NormalStarSize;
                     break;
                 case StarsSize.Medium:
-                    StarSizeValue = 22;
+                    StarSizeValue = RatingConstants.MediumStarSize;
                     break;
                 case StarsSize.Small:
-                    StarSizeValue = 15;
+                    StarSizeValue = RatingConstants.MiniStarSize;
                     break;
             }
             switch (JQueryCornerAnimation)

@@ -70,7 +70,7 @@ namespace RenleDor.SPRating.Features.Blog_Rating
 
             foreach (SPList List in Lists)
             {   
-                if ((int)List.BaseTemplate == (int)SPListTemplateType.Posts)
+                if (List.BaseTemplate == SPListTemplateType.Posts)
                 {
                     BlogList = List;
 
@@ -101,7 +101,7 @@ namespace RenleDor.SPRating.Features.Blog_Rating
 
             foreach (SPList List in Lists)
             {
-                if ((int)List.BaseTemplate == (int)SPListTemplateType.Posts)
+                if (List.BaseTemplate == SPListTemplateType.Posts)
                 {
 
                     BlogList = List;

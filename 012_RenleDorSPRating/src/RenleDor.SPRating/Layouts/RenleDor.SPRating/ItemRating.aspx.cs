@@ -317,7 +317,7 @@ namespace RenleDor.SPRating.Layouts.RenleDor.SPRating
                                 HtmlEncodedComment = this.Page.Server.HtmlEncode(this.UserComment.Text);
                             }
 
-                            if (((int)TargetList.BaseTemplate) == 301 || ContentTypes.IsValidContentType(DestItem.ContentType, DestItem["ContentTypeId"].ToString()))
+                            if (TargetList.BaseTemplate == SPListTemplateType.Posts || ContentTypes.IsValidContentType(DestItem.ContentType, DestItem["ContentTypeId"].ToString()))
                             {
                                 using (global::RenleDor.Helpers.UserVoteXmlHandler VoteHandler = new global::RenleDor.Helpers.UserVoteXmlHandler())
                                 {
@@ -384,7 +384,7 @@ namespace RenleDor.SPRating.Layouts.RenleDor.SPRating
 
             if (RatingsProcessed && !string.IsNullOrEmpty(Request.QueryString["Vote"]))
             {
-                string width = ((uint)(RatingsAverage * 15)).ToString();
+                string width = (RatingsAverage * 15).ToString();
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
                 sb.Append("<script language='javascript' src='/_layouts/RenleDor.SPRating/js/jquery.min.js'></script>");
                 sb.Append("<script language='javascript'>");
