@@ -14,7 +14,7 @@ namespace RenleDor.WebControls
         #region Internal properties
         private Guid ListGuid;
         private Guid StorageField;
-        private Guid TargetField;
+        private Guid RateValueField;
         private uint Language = 0;
         private SPList TargetList = null;
         private SPListItem Itm = null;
@@ -77,10 +77,10 @@ namespace RenleDor.WebControls
                                     SPListItem  Itm = Web.Lists[TargetList.ID].GetItemById(ItemId);
 
                                     Itm[StorageField] = null;
-                                    if (((int)TargetList.BaseTemplate) != 301)
-                                        Itm[TargetField] = null;
+                                    if (TargetList.BaseTemplate != SPListTemplateType.Posts)
+                                        Itm[RateValueField] = null;
                                     else
-                                        Itm[TargetField] = "(0)";
+                                        Itm[RateValueField] = "(0)";
 
                                     Itm.SystemUpdate(true);
 
@@ -197,7 +197,7 @@ namespace RenleDor.WebControls
             int ApprovalIndex = 0;
 
             //create html table
-            if (Itm != null && Itm[StorageField] != null && Itm[TargetField] != null)
+            if (Itm != null && Itm[StorageField] != null && Itm[RateValueField] != null)
             {
 
                 HtmlTable TargetHtmlTable = new HtmlTable();
@@ -363,7 +363,7 @@ namespace RenleDor.WebControls
             TargetList = SPContext.Current.Web.Lists[ListGuid];
 
             StorageField = TargetList.Fields.GetFieldByInternalName("RateStorage").Id;
-            TargetField = TargetList.Fields.GetFieldByInternalName("RateValue").Id;
+            RateValueField = TargetList.Fields.GetFieldByInternalName("RateValue").Id;
 
             ItemId = Convert.ToInt32(Page.Request.QueryString["Id"]);
 
